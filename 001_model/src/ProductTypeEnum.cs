@@ -28,6 +28,14 @@ namespace model
         /// Adding a kind needs a new value after 7, keeping existing numbers.
         /// </summary>
         [Description("语音ivr按键转接")]
-        VoiceIVRKey = 7
+        VoiceIVRKey = 7,
+        [Description("普通短信")]
+        NormalSms = 8,
+        [Description("语音外呼")]
+        OutboundCall = 9,
+        [Description("网络电话")]
+        VOIP = 10,
+        [Description("语音配置发送")]
+        VoiceConfig = 11
     }
 }

@@ -1,0 +1,10 @@
+CREATE TABLE [T_SmsRecv] (
+  [Id] COUNTER PRIMARY KEY,
+  [UserId] TEXT(50) NOT NULL,
+  [SendNum] TEXT(50) NOT NULL,
+  [SendName] TEXT(50),
+  [RecvTime] DATETIME NOT NULL,
+  [Content] MEMO NOT NULL,
+  [IsNew] LONG NOT NULL,
+  [AddTime] DATETIME NOT NULL
+);
