@@ -458,7 +458,7 @@ namespace dal
         ///<summary>
         ///总体对象函数，根据不同的条件
         ///</summary>
-        public List<AddressBookModel> GetAllByCondition(string condition)
+        public List<AddressBookModel> GetAllByCondition(string condition, params OleDbParameter[] parms)
         {
             if (string.IsNullOrEmpty(condition))
             {
@@ -469,7 +469,7 @@ namespace dal
                 List<AddressBookModel> list = new List<AddressBookModel>();
                 string strsql = string.Format("Select * From T_AddressBook Where {0} Order By Id Desc", condition);
                 using (OleDbDataReader reader = SqlHelper
-                .ExecuteReader(GlobalModel.Basedbstr, CommandType.Text, strsql))
+                .ExecuteReader(GlobalModel.Basedbstr, CommandType.Text, strsql, parms))
                 {
                     while (reader.Read())
                     {
@@ -541,11 +541,11 @@ namespace dal
         /// <summary>
         /// 分页列表
         /// </summary>
-        public DataPageModel SelectPage(int pageSize, int pageNum, string condition)
+        public DataPageModel SelectPage(int pageSize, int pageNum, string condition, params OleDbParameter[] parms)
         {
             try
             {
-                DataPageModel mdl = DBPage.SelectPage2(GlobalModel.Basedbstr, "T_AddressBook", condition, "Id", "Desc", pageSize, pageNum);
+                DataPageModel mdl = DBPage.SelectPage2(GlobalModel.Basedbstr, "T_AddressBook", condition, "Id", "Desc", pageSize, pageNum, parms);
                 if (mdl != null)
                 {
                     List<AddressBookModel> list = new List<AddressBookModel>();

@@ -286,14 +286,14 @@ namespace dal
         /// </summary>
         /// <param name="condition">查询条件</param>
         /// <returns></returns>
-        public List<model.PhraseModel> GetByCondition(string condition)
+        public List<model.PhraseModel> GetByCondition(string condition, params OleDbParameter[] parms)
         {
             List<model.PhraseModel> dataList = new List<model.PhraseModel>();
             try
             {
                 string sql = string.Format("Select * From T_Phrase Where {0} Order By Id DESC", condition);
 
-                using (OleDbDataReader reader = SqlHelper.ExecuteReader(model.GlobalModel.Basedbstr, CommandType.Text, sql, null))
+                using (OleDbDataReader reader = SqlHelper.ExecuteReader(model.GlobalModel.Basedbstr, CommandType.Text, sql, parms))
                 {
                     while (reader.Read())
                     {

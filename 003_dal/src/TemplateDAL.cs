@@ -149,13 +149,13 @@ namespace dal
             }
             return null;
         }
-        public List<TemplateModel> GetByCondition(string condition)
+        public List<TemplateModel> GetByCondition(string condition, params OleDbParameter[] parms)
         {
             List<TemplateModel> lis = new List<TemplateModel>();
             try
             {
                 string sql = string.Format("Select * From T_Template Where {0} Order By Id DESC", condition);
-                using (OleDbDataReader reader = SqlHelper.ExecuteReader(GlobalModel.Basedbstr, System.Data.CommandType.Text, sql, null))
+                using (OleDbDataReader reader = SqlHelper.ExecuteReader(GlobalModel.Basedbstr, System.Data.CommandType.Text, sql, parms))
                 {
                     while (reader.Read())
                     {

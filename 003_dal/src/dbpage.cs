@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.OleDb;
 using model;
 
@@ -94,7 +95,7 @@ namespace dal
         /// <param name="pageSize">每页多少条</param>
         /// <param name="pageNum">第几页，从1开始</param>
         /// <returns></returns>
-        public static DataPageModel SelectPage2(string constr, string tableName, string condition, string orderColumn, string order, int pageSize, int pageNum)
+        public static DataPageModel SelectPage2(string constr, string tableName, string condition, string orderColumn, string order, int pageSize, int pageNum, params OleDbParameter[] parms)
         {
             try
             {
@@ -147,10 +148,10 @@ namespace dal
                 }
                 Console.WriteLine(countSql);
                 Console.WriteLine(querySql);
-                obj = SqlHelper.ExecuteScalar(constr, System.Data.CommandType.Text, countSql);
+                obj = SqlHelper.ExecuteScalar(constr, System.Data.CommandType.Text, countSql, parms);
                 recordCount = Convert.ToInt32(obj);
                 pageCount = (int)Math.Ceiling(recordCount * 1.0 / pageSize);
-                reader = SqlHelper.ExecuteReader(constr, System.Data.CommandType.Text, querySql);
+                reader = SqlHelper.ExecuteReader(constr, System.Data.CommandType.Text, querySql, pageNum == 1 ? parms : Twice(parms));
 
 
                 dp = new DataPageModel();
@@ -169,6 +170,19 @@ namespace dal
             {
             }
             return null;
+        }
+
+        /// <summary>
+        /// 第二页起条件出现两次，参数也要两份
+        /// </summary>
+        private static OleDbParameter[] Twice(OleDbParameter[] parms)
+        {
+            List<OleDbParameter> list = new List<OleDbParameter>(parms);
+            foreach (OleDbParameter p in parms)
+            {
+                list.Add(new OleDbParameter(p.ParameterName, p.Value));
+            }
+            return list.ToArray();
         }
     }
 }

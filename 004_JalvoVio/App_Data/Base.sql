@@ -62,3 +62,44 @@ CREATE TABLE [T_SendRecords] (
   [Speed] TEXT(20),
   [ProductType] LONG
 );
+CREATE TABLE [T_SendTmp] (
+  [Id] COUNTER PRIMARY KEY,
+  [TaskId] LONG,
+  [UserId] TEXT(50),
+  [Mobile] TEXT(50),
+  [Surname] TEXT(50),
+  [OldContent] MEMO,
+  [Content] MEMO,
+  [AddTime] DATETIME,
+  [SendTime] DATETIME,
+  [IsTime] LONG,
+  [Msgid] TEXT(50),
+  [Falg] LONG,
+  [SubmitState] LONG,
+  [State] TEXT(50),
+  [ReportState] LONG,
+  [SMSCount] LONG,
+  [Speed] TEXT(20),
+  [ProductType] LONG
+);
+CREATE TABLE [T_Task] (
+  [Id] COUNTER PRIMARY KEY,
+  [UserId] TEXT(50),
+  [MobileCount] LONG,
+  [Content] MEMO,
+  [OldContent] MEMO,
+  [SMSCount] LONG,
+  [IsTime] LONG,
+  [AddTime] DATETIME,
+  [SendTime] DATETIME,
+  [Msgid] TEXT(50),
+  [ProductType] LONG,
+  [TimerType] LONG,
+  [Speed] TEXT(20)
+);
+CREATE TABLE [T_Log] (
+  [Id] COUNTER PRIMARY KEY,
+  [UserId] TEXT(50),
+  [Content] MEMO,
+  [AddTime] DATETIME
+);

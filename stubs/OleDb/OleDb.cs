@@ -3,7 +3,8 @@
 // System.Data.OleDb ones they import. Each call is handed to SQLite (Mono.Data.Sqlite), after
 // the Jet SQL the program writes is turned into SQLite's: TOP n, ? parameters, DELETE without
 // FROM and Access DDL. A database that does not exist yet is made from the .sql script of the
-// same name beside it (Base.mdb from Base.sql).
+// same name beside it (Base.mdb from Base.sql). A connection whose Extended Properties name Excel
+// opens a workbook instead, read with ExcelDataReader: sheet X shows as table X$.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,6 +13,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using ExcelDataReader;
 using Mono.Data.Sqlite;
 
 public enum OleDbType
@@ -34,21 +36,62 @@ public sealed class OleDbParameter
     public OleDbType OleDbType { get; set; }
 }
 
+public static class OleDbSchemaGuid
+{
+    public static readonly Guid Tables = new Guid("c8b52229-5cf3-11ce-ade5-00aa0044773d");
+}
+
 public sealed class OleDbConnection : IDisposable
 {
     private static readonly object CreateLock = new object();
     internal SqliteConnection Sqlite;
     private readonly string _file;
+    private readonly string _excel;
+    /// <summary>
+    /// An open workbook: each sheet's rows, by sheet name.
+    /// </summary>
+    internal Dictionary<string, List<object[]>> Sheets;
+    internal bool Header;
 
     public OleDbConnection(string connectionString)
     {
         DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
         builder.ConnectionString = connectionString;
         _file = (string)builder["Data Source"];
+        object properties;
+        builder.TryGetValue("Extended Properties", out properties);
+        _excel = Convert.ToString(properties);
+        Header = !Regex.IsMatch(_excel, @"HDR\s*=\s*No", RegexOptions.IgnoreCase);
     }
 
     public void Open()
     {
+        if (_excel.IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0)
+        {
+            Sheets = new Dictionary<string, List<object[]>>(StringComparer.OrdinalIgnoreCase);
+            using (FileStream stream = File.Open(_file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (IExcelDataReader reader = ExcelReaderFactory.CreateReader(stream))
+            {
+                do
+                {
+                    List<object[]> rows = new List<object[]>();
+                    while (reader.Read())
+                    {
+                        object[] row = new object[reader.FieldCount];
+                        for (int i = 0; i < row.Length; i++)
+                        {
+                            row[i] = reader.GetValue(i);
+                        }
+                        if (Array.Exists(row, v => v != null))
+                        {
+                            rows.Add(row);
+                        }
+                    }
+                    Sheets[reader.Name] = rows;
+                } while (reader.NextResult());
+            }
+            return;
+        }
         lock (CreateLock)
         {
             bool isNew = !File.Exists(_file);
@@ -73,6 +116,20 @@ public sealed class OleDbConnection : IDisposable
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// The workbook's sheets, as TABLE_NAME rows.
+    /// </summary>
+    public DataTable GetOleDbSchemaTable(Guid schema, object[] restrictions)
+    {
+        DataTable table = new DataTable();
+        table.Columns.Add("TABLE_NAME");
+        foreach (string sheet in Sheets.Keys)
+        {
+            table.Rows.Add(sheet + "$");
+        }
+        return table;
     }
 
     public OleDbTransaction BeginTransaction()
@@ -170,6 +227,50 @@ public sealed class OleDbCommand : IDisposable
     }
 
     public void Dispose() { }
+}
+
+/// <summary>
+/// Fills a DataSet from a workbook sheet: Select * From [X$]. With HDR=Yes the first row names the
+/// columns; else they are F1, F2, ...
+/// </summary>
+public sealed class OleDbDataAdapter
+{
+    private readonly string _select;
+    private readonly OleDbConnection _connection;
+
+    public OleDbDataAdapter(string selectCommandText, OleDbConnection selectConnection)
+    {
+        _select = selectCommandText;
+        _connection = selectConnection;
+    }
+
+    public int Fill(DataSet dataSet)
+    {
+        string sheet = Regex.Match(_select, @"from\s*\[?([^\]]*?)\$?\]?\s*$", RegexOptions.IgnoreCase).Groups[1].Value;
+        List<object[]> rows;
+        if (!_connection.Sheets.TryGetValue(sheet, out rows))
+        {
+            throw new InvalidOperationException("'" + sheet + "$' is not a valid name.");
+        }
+        DataTable table = dataSet.Tables.Add(sheet + "$");
+        int width = 0;
+        rows.ForEach(r => width = Math.Max(width, r.Length));
+        for (int i = 0; i < width; i++)
+        {
+            object name = _connection.Header && rows.Count > 0 && i < rows[0].Length ? rows[0][i] : null;
+            table.Columns.Add(name == null || table.Columns.Contains(name.ToString()) ? "F" + (i + 1) : name.ToString(), typeof(object));
+        }
+        for (int r = _connection.Header ? 1 : 0; r < rows.Count; r++)
+        {
+            object[] values = new object[width];
+            for (int i = 0; i < width; i++)
+            {
+                values[i] = i < rows[r].Length && rows[r][i] != null ? rows[r][i] : DBNull.Value;
+            }
+            table.Rows.Add(values);
+        }
+        return table.Rows.Count;
+    }
 }
 
 public sealed class OleDbDataReader : IDisposable
