@@ -89,7 +89,7 @@ namespace JalvoVio
             #endregion
 
             string groupName = tbNewGroupName.Text.Trim();
-            JalvoVio.bll.TemplateBLL _templateSmsBLL = new JalvoVio.bll.TemplateBLL();
+            bll.TemplateBLL _templateSmsBLL = new bll.TemplateBLL();
             List<model.TemplateGroupModel> templateGroupList = _templateSmsBLL.GetAllGroup(_ptype);
             if (templateGroupList != null && templateGroupList.Count > 0)
             {
@@ -104,11 +104,11 @@ namespace JalvoVio
                 }
             }
 
-            JalvoVio.model.TemplateGroupModel templateGroup = new JalvoVio.model.TemplateGroupModel();
+            model.TemplateGroupModel templateGroup = new model.TemplateGroupModel();
             templateGroup.GroupName = groupName;
             templateGroup.ProductType = (int)_ptype;
-            JalvoVio.model.TemplateGroupModel newTemplate = new JalvoVio.model.TemplateGroupModel();
-            JalvoVio.bll.TemplateGroupBLL _templateGroup = new JalvoVio.bll.TemplateGroupBLL();
+            model.TemplateGroupModel newTemplate = new model.TemplateGroupModel();
+            bll.TemplateGroupBLL _templateGroup = new bll.TemplateGroupBLL();
 
             bool isSuccess;
             if (changeOradd == 0)//0为添加分组,1为修改分组

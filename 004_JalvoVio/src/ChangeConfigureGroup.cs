@@ -47,8 +47,8 @@ namespace JalvoVio
         {
             try
             {
-                List<JalvoVio.model.TemplateGroupModel> templateGroupList = new List<JalvoVio.model.TemplateGroupModel>();
-                JalvoVio.bll.TemplateGroupBLL _templateGroupBLL = new JalvoVio.bll.TemplateGroupBLL();
+                List<model.TemplateGroupModel> templateGroupList = new List<model.TemplateGroupModel>();
+                bll.TemplateGroupBLL _templateGroupBLL = new bll.TemplateGroupBLL();
                 templateGroupList = _templateGroupBLL.GetAll();
                 if (templateGroupList == null) return;
                 if (templateGroupList.Count == 0) return;

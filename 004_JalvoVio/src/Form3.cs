@@ -7,11 +7,9 @@ using System.Windows.Forms;
 using JalvoVio.Properties;
 using model;
 using bll;
-using model.MyException;
 using System.IO;
 using System.Diagnostics;
 using System.Threading;
-using JalvoVio.bll;
 using sms;
 
 namespace JalvoVio
@@ -564,7 +562,7 @@ namespace JalvoVio
                 // addPicture needs the designer labels and their heights, so it runs here, after
                 // InitializeComponent.
                 addPicture();
-                resources = new ComponentResourceManager(typeof(Form1));
+                resources = new ComponentResourceManager(typeof(Form3));
                 label2.Image = Resources.picture_5;
                 //剩余
                 lblRecords.Text = "已发:" + GlobalModel.Records + " 条";
@@ -1202,7 +1200,7 @@ namespace JalvoVio
         {
             try
             {
-                resources = new ComponentResourceManager(typeof(Form1));
+                resources = new ComponentResourceManager(typeof(Form3));
                 // Maximised is judged by width alone: a width equal to the working area's width
                 // counts as maximised.
                 if (this.Width != SystemInformation.WorkingArea.Width)
@@ -1383,7 +1381,7 @@ namespace JalvoVio
         {
             try
             {
-                resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
+                resources = new System.ComponentModel.ComponentResourceManager(typeof(Form3));
                 if (this.Width != SystemInformation.WorkingArea.Width)
                 {
                     this.Width = System.Windows.Forms.SystemInformation.WorkingArea.Width;
@@ -1760,8 +1758,9 @@ namespace JalvoVio
                         }
                         // Close raises FormClosing, which is skipped because isExit is true, and
                         // FormClosed, which launches AutoUpdate.exe. Environment.Exit then ends
-                        // the process with its current exit code.
-                        Close();
+                        // the process with its current exit code. It runs on the UI thread, with
+                        // the form enabled again, as a disabled form ignores Close under Mono.
+                        this.Invoke(new System.Action(() => { this.Enabled = true; Close(); }));
                         System.Environment.Exit(System.Environment.ExitCode);
                     }
                 }
@@ -1940,6 +1939,7 @@ namespace JalvoVio
                 {
                     UsefulExpression u = new UsefulExpression();
                     u.TopLevel = false;
+                    u.AutoSize = false;//Mono lays out an AutoSize page docked Fill without end
                     u.Dock = DockStyle.Fill;
                     u.WindowState = FormWindowState.Normal;
                     u.Size = pContext.Size;

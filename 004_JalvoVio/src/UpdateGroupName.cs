@@ -58,7 +58,7 @@ namespace JalvoVio
                 {
                     // Raised only after the save succeeds and before closing, so the opener's tree
                     // shows the trimmed name.
-                    ModifyTreeNodeEvent(_groupId, groupName);
+                    ModifyTreeNodeEvent(new string[] { _groupId, groupName });
                     Close();
               }
                 else

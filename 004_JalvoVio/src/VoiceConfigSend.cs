@@ -668,28 +668,37 @@ namespace JalvoVio
             }
             this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.dataGridView1.Columns[0].SortMode = DataGridViewColumnSortMode.NotSortable;
-            webBrowser1.AllowNavigation = false;
-            webBrowser1.DocumentText = string.Empty;
-            // EditMode turns the blank document into an editable area. The document must exist
-            // first, which is why DocumentText is set just above.
-            webBrowser1.Document.ExecCommand("EditMode", false, null);
-            webBrowser1.Document.ExecCommand("LiveResize", false, null);
-
-            string html = @"<!DOCTYPE html PUBLIC ' -//W3C//DTD HTML 4.01 Transitional//EN'> 
-                            <HTML><HEAD> <META content='text/html; charset=unicode' http-equiv=Content-Type>
-                            <META name=GENERATOR content='MSHTML 8.00.6001.18783'>
-                            <style>body{background:#FFFFFF;;overflow-y:auto;word-break:break-all;border:1px solid DarkGray;}                                
-                            </style></HEAD>
-                            <BODY></BODY></HTML>";
-            // Writing the page gives the body its border, wrapping and scroll style before any
-            // content is pasted.
-            webBrowser1.Document.Write(html);
-            HtmlDocument doc = this.webBrowser1.Document;
-            HtmlElement hlBody = doc.Body;
-            if (hlBody != null)
+            // Without a browser engine the document is null and the editor stays blank; the
+            // error is logged and the rest of the page still works.
+            try
             {
-                // The click handler is attached only if the body exists at this point.
-                hlBody.Click += new HtmlElementEventHandler(HtmlBody_Click);
+                webBrowser1.AllowNavigation = false;
+                webBrowser1.DocumentText = string.Empty;
+                // EditMode turns the blank document into an editable area. The document must exist
+                // first, which is why DocumentText is set just above.
+                webBrowser1.Document.ExecCommand("EditMode", false, null);
+                webBrowser1.Document.ExecCommand("LiveResize", false, null);
+
+                string html = @"<!DOCTYPE html PUBLIC ' -//W3C//DTD HTML 4.01 Transitional//EN'> 
+                                <HTML><HEAD> <META content='text/html; charset=unicode' http-equiv=Content-Type>
+                                <META name=GENERATOR content='MSHTML 8.00.6001.18783'>
+                                <style>body{background:#FFFFFF;;overflow-y:auto;word-break:break-all;border:1px solid DarkGray;}                                
+                                </style></HEAD>
+                                <BODY></BODY></HTML>";
+                // Writing the page gives the body its border, wrapping and scroll style before any
+                // content is pasted.
+                webBrowser1.Document.Write(html);
+                HtmlDocument doc = this.webBrowser1.Document;
+                HtmlElement hlBody = doc.Body;
+                if (hlBody != null)
+                {
+                    // The click handler is attached only if the body exists at this point.
+                    hlBody.Click += new HtmlElementEventHandler(HtmlBody_Click);
+                }
+            }
+            catch (Exception ex)
+            {
+                new LoginCheck().WriteLog("VoiceConfigSend.SetSend_Load()=>Exception:" + ex.Message);
             }
         }
         

@@ -1,0 +1,9 @@
+using model;
+
+namespace JalvoVio
+{
+    public class AddNewGroup : TopBaseForm
+    {
+        public event MyDelegate.TreeViewAddHandler AddTreeEvent;
+    }
+}

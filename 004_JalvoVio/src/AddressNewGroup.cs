@@ -1,0 +1,9 @@
+using model;
+
+namespace JalvoVio
+{
+    public class AddressNewGroup : TopBaseForm
+    {
+        public event MyDelegate.TreeViewAddHandler AddTreeEvent;
+    }
+}
