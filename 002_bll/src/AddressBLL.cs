@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.OleDb;
 using System.Linq;
 using dal;
@@ -235,6 +236,35 @@ namespace bll
         {
             string like = "%" + text + "%";
             return new OleDbParameter[] { new OleDbParameter("@Surname", like), new OleDbParameter("@Mobile", like) };
+        }
+
+        /// <summary>
+        /// 导入工作表的行到分组：txtFilds 的各列依次存入 dbFilds（逗号分隔）的各字段，
+        /// 号码列 mobileFild 为空的行不导入；返回导入的条数
+        /// </summary>
+        public int Import(DataTable dt, string dbFilds, List<string> txtFilds, int groupId, string mobileFild)
+        {
+            string[] fields = dbFilds.Split(',');
+            int count = 0;
+            foreach (DataRow row in dt.Rows)
+            {
+                if (string.IsNullOrWhiteSpace(Convert.ToString(row[mobileFild])))
+                {
+                    continue;
+                }
+                AddressBookModel m = new AddressBookModel { GroupId = groupId };
+                for (int i = 0; i < fields.Length; i++)
+                {
+                    object value = row[txtFilds[i]];
+                    string text = value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd") : Convert.ToString(value).Trim();
+                    typeof(AddressBookModel).GetProperty(fields[i]).SetValue(m, text, null);
+                }
+                if (Add(m) > 0)
+                {
+                    count++;
+                }
+            }
+            return count;
         }
 
         /// <summary>

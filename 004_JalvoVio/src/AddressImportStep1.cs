@@ -32,6 +32,13 @@ namespace JalvoVio
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 选中的文件、工作表和分组（未选分组时为0）
+        /// </summary>
+        public string FileName { get { return tbFile.Text.Trim(); } }
+        public string SheetName { get { return cbxSheet.Text; } }
+        public int GroupId { get { ComboboxItem item = cbxGroup.SelectedItem as ComboboxItem; return item == null ? 0 : int.Parse(item.Value); } }
+
         #region 浏览
         private void btnBrowse_Click(object sender, EventArgs e)
         {

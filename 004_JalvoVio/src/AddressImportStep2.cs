@@ -27,6 +27,13 @@ namespace JalvoVio
             set { _dt = value; }
         }
         /// <summary>
+        /// 映射表的行：选中、文件字段、数据库字段
+        /// </summary>
+        public DataGridViewRowCollection FieldRows
+        {
+            get { return dgvField.Rows; }
+        }
+        /// <summary>
         /// 加载列头数据
         /// </summary>
         /// <param name="dt"></param>

@@ -244,10 +244,9 @@ namespace JalvoVio
                                     {
                                         if (strs[i].ToLower() == "xls")
                                         {
-                                            // On Windows a three-letter extension pattern also
-                                            // matches longer extensions, so "*.xls" returns .xlsx
-                                            // files too.
-                                            foreach (string item in Directory.GetFiles(e.Node.Name, "*.xls"))
+                                            // "*.xls*" returns .xlsx files too; "*.xls" alone
+                                            // does so only on Windows.
+                                            foreach (string item in Directory.GetFiles(e.Node.Name, "*.xls*"))
                                             {
                                                 e.Node.Nodes.Add(item, Path.GetFileName(item), 2);
                                             }

@@ -1144,6 +1144,8 @@ namespace JalvoVio
                 }
                 finally
                 {
+                    // Paging goes on in the group shown, -1 for all groups.
+                    this._groupId = lxId;
                     AddressBLL addrBll = new AddressBLL();
                     // The search text is not passed here. Selecting a node always shows page 1, 50
                     // rows, unfiltered.
@@ -1353,7 +1355,8 @@ namespace JalvoVio
                     }
                     // groupName is empty when groupList has not loaded or holds no match.
                     AddressDetail frm = new AddressDetail(mode, groupName);
-                    frm.DeldgvRowEvent += new MyDelegate.DgvDelRowHandler(DelGridViewRow);
+                    // The event carries the contact's Id; the row to remove is the selected one.
+                    frm.DeldgvRowEvent += ids => DelGridViewRow(new List<int> { dgvData.SelectedRows[0].Index });
                     frm.ShowDialog();
                 }
             }
@@ -1691,7 +1694,8 @@ namespace JalvoVio
                 string txt = this.tbSearch.Text.Trim();
                 AddressBLL ab = new AddressBLL();
                 // A search always covers all groups (-1), whatever node is selected, and asks for
-                // page 0.
+                // page 0; its later pages cover all groups too.
+                this._groupId = -1;
                 DataPageModel dpm = ab.SelectPage(_pageSize, 0, -1, txt);
                 UpdatePageList(dpm);
             }
