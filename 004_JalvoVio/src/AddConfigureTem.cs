@@ -129,6 +129,11 @@ namespace JalvoVio
             //初始化短信编辑窗口
             webBrowser1.AllowNavigation = false;
             webBrowser1.DocumentText = string.Empty;
+            // Without a browser engine there is no document to edit: the groups stay listed.
+            if (webBrowser1.Document == null)
+            {
+                return;
+            }
             // Edit mode lets the user type into the browser pane like a text box.
             webBrowser1.Document.ExecCommand("EditMode", false, null);
             webBrowser1.Document.ExecCommand("LiveResize", false, null);
