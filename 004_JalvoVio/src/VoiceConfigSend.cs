@@ -984,33 +984,37 @@ namespace JalvoVio
             // Column 0 is the serial number and cannot be bound.
             if (e.ColumnIndex > 0)
             {
-                string innerHtml = this.webBrowser1.Document.Body.InnerHtml;
-                HtmlElement htmlEle = webBrowser1.Document.Body;
-                HtmlElementCollection inputValue = htmlEle.Document.GetElementsByTagName("input");
-                string inputName = "";
-                for (int i = 0; i < inputValue.Count; i++)
+                // Without a browser engine there are no placeholders; the fixed items remain.
+                if (this.webBrowser1.Document != null)
                 {
-                    string rereplace = "{" + i + "}";
-                    //获取input的outerHTML
-                    string phase = inputValue[i].OuterHtml;
-                    innerHtml = innerHtml.Replace(phase, rereplace);
-                    inputName += inputValue[i].Name + ",";
-                }
-                string[] inputNameArray = inputName.Split(',');
-                // Each placeholder name is added once as a menu item after the two fixed items.
-                // Names already present, including ticked ones, keep their state.
-                for (int i = 0; i < inputNameArray.Length; i++)
-                {
-                    if (!string.IsNullOrEmpty(inputNameArray[i]))
+                    string innerHtml = this.webBrowser1.Document.Body.InnerHtml;
+                    HtmlElement htmlEle = webBrowser1.Document.Body;
+                    HtmlElementCollection inputValue = htmlEle.Document.GetElementsByTagName("input");
+                    string inputName = "";
+                    for (int i = 0; i < inputValue.Count; i++)
                     {
-                        bool flag = false;
-                        for (int j = 0; j < contextMenuStrip1.Items.Count; j++)
+                        string rereplace = "{" + i + "}";
+                        //获取input的outerHTML
+                        string phase = inputValue[i].OuterHtml;
+                        innerHtml = innerHtml.Replace(phase, rereplace);
+                        inputName += inputValue[i].Name + ",";
+                    }
+                    string[] inputNameArray = inputName.Split(',');
+                    // Each placeholder name is added once as a menu item after the two fixed items.
+                    // Names already present, including ticked ones, keep their state.
+                    for (int i = 0; i < inputNameArray.Length; i++)
+                    {
+                        if (!string.IsNullOrEmpty(inputNameArray[i]))
                         {
-                            if (contextMenuStrip1.Items[j].Text == inputNameArray[i])
-                                flag = true;
+                            bool flag = false;
+                            for (int j = 0; j < contextMenuStrip1.Items.Count; j++)
+                            {
+                                if (contextMenuStrip1.Items[j].Text == inputNameArray[i])
+                                    flag = true;
+                            }
+                            if (!flag)
+                                contextMenuStrip1.Items.Add(inputNameArray[i]);
                         }
-                        if (!flag)
-                            contextMenuStrip1.Items.Add(inputNameArray[i]);
                     }
                 }
                 int x1 = this.dataGridView1.Location.X; //datagridview控件的左边距X值，相对于form
