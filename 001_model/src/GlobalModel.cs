@@ -48,7 +48,10 @@ namespace model
         public static string CompoundFilePath = "";
         public static string BackFilePath = "";
         public static string ExtendName = "";
-        public static string BackgroundMusic = "";
+        /// <summary>
+        /// 下载的背景音乐存放的文件夹：与背景音乐同在程序目录下的 Recording
+        /// </summary>
+        public static string BackgroundMusic = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Recording");
 
         /// <summary>
         /// 去掉 html 标签，还原转义字符

@@ -2,6 +2,8 @@
 // no sound device here: Play only remembers the file. The duration and the mixing are done for
 // real on the WAV files, with NAudio.
 using System;
+using System.IO;
+using System.Text;
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;
 
@@ -62,7 +64,32 @@ namespace Sound.Mixer
                     b = new WdlResamplingSampleProvider(b, v.WaveFormat.SampleRate);
                 }
                 MixingSampleProvider mix = new MixingSampleProvider(new ISampleProvider[] { v, new VolumeSampleProvider(b) { Volume = 0.5f } });
-                WaveFileWriter.CreateWaveFile16(outputFile, new OffsetSampleProvider(mix) { Take = voice.TotalTime });
+                IWaveProvider pcm = new SampleToWaveProvider16(new OffsetSampleProvider(mix) { Take = voice.TotalTime });
+                MemoryStream data = new MemoryStream();
+                byte[] buffer = new byte[pcm.WaveFormat.AverageBytesPerSecond];
+                int read;
+                while ((read = pcm.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    data.Write(buffer, 0, read);
+                }
+                // The plain 44-byte header (a 16-byte fmt chunk), which readers of the header expect.
+                using (BinaryWriter w = new BinaryWriter(File.Create(outputFile)))
+                {
+                    WaveFormat f = pcm.WaveFormat;
+                    w.Write(Encoding.ASCII.GetBytes("RIFF"));
+                    w.Write((int)(36 + data.Length));
+                    w.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
+                    w.Write(16);
+                    w.Write((short)1);
+                    w.Write((short)f.Channels);
+                    w.Write(f.SampleRate);
+                    w.Write(f.AverageBytesPerSecond);
+                    w.Write((short)f.BlockAlign);
+                    w.Write((short)16);
+                    w.Write(Encoding.ASCII.GetBytes("data"));
+                    w.Write((int)data.Length);
+                    data.WriteTo(w.BaseStream);
+                }
                 return true;
             }
         }
