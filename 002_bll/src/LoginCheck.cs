@@ -53,6 +53,14 @@ namespace bll
         }
 
         /// <summary>
+        /// 当前用户的操作日志，新的在前
+        /// </summary>
+        public List<LogModel> GetOperateLog()
+        {
+            return new LogDAL().GetList(GlobalModel.UserId);
+        }
+
+        /// <summary>
         /// 当前用户的全部联系人（生日提醒用）
         /// </summary>
         public List<AddressBookModel> GetContacts()

@@ -60,8 +60,8 @@ namespace JalvoVio
 
         List<AddressGroupModel> groupList = null;
         /// <summary>
-        /// Index of the grid row that ModifyGridViewRow writes to. The double-click handler sets
-        /// it.
+        /// Index of the grid row that ModifyGridViewRow writes to. The double-click handler and
+        /// the edit menu set it.
         /// </summary>
         private int rowix = 0;
         /// <summary>
@@ -1144,11 +1144,11 @@ namespace JalvoVio
                 }
                 finally
                 {
-                    // Paging goes on in the group shown, -1 for all groups.
+                    // Paging goes on in the group shown, -1 for all groups, with no search text.
                     this._groupId = lxId;
+                    tbSearch.Text = "";
                     AddressBLL addrBll = new AddressBLL();
-                    // The search text is not passed here. Selecting a node always shows page 1, 50
-                    // rows, unfiltered.
+                    // Selecting a node always shows page 1, 50 rows, unfiltered.
                     DataPageModel dpm = addrBll.SelectPage(50, 1, lxId, "");
                     UpdatePageList(dpm);
                 }
@@ -1377,6 +1377,7 @@ namespace JalvoVio
             {
                 if (dgvData.SelectedRows.Count > 0)
                 {
+                    rowix = dgvData.SelectedRows[0].Index;
                     int Id = Convert.ToInt32(dgvData.SelectedRows[0].Cells[0].Value);
                     AddressBLL ab = new AddressBLL();
                     AddressBookModel mode = ab.Get(Id);
@@ -1517,13 +1518,12 @@ namespace JalvoVio
                                 {
                                     dgvData.Rows[i].Cells[1].Value = (Convert.ToInt32(dgvData.Rows[i].Cells[1].Value)) - dgvData.SelectedRows.Count;
                                 }
-                                i = dgvData.SelectedRows.Count;
-                                // Removing a row also removes it from SelectedRows. Walking from
-                                // the last selected entry back to the first keeps the remaining
-                                // SelectedRows indexes valid.
-                                for (; i > 0; i--)
+                                // The rows go by the indexes collected before the delete, from the
+                                // highest down, so the lower ones stay valid.
+                                index.Sort();
+                                for (i = index.Count; i > 0; i--)
                                 {
-                                    dgvData.Rows.RemoveAt(dgvData.SelectedRows[i - 1].Index);
+                                    dgvData.Rows.RemoveAt(index[i - 1]);
                                 }
                                 // The count is updated locally without querying again. num must
                                 // hold the total shown in lblPageInfo.

@@ -185,8 +185,8 @@ namespace JalvoVio
                         // runs only once, because Form1_Activated guards it with flag, so each
                         // handler is attached a single time.
                         ss.updateProgressEvent += new MyDelegate.UpdateProgressHandler(UpdateProgress);
-                        // wr was created in the constructor with this same ss instance.
-                        ss.DgvDelRowsEvent += new MyDelegate.DgvDelRowHandler(wr.DeleteDgvrow);
+                        // wr, created in the constructor with this same ss instance, attaches its
+                        // DeleteDgvrow to DgvDelRowsEvent itself.
                         ss.UpdateUserBalanceEvent += new MyDelegate.UpdateProgressHandler(UpdateRecord);
                         ss.Start();//开启发送
                         log.WriteLog("Form1.GetWaitRecordCallBack..finally...end");
@@ -672,12 +672,12 @@ namespace JalvoVio
                                     }
                                 }
                             }
-                            else if (Convert.ToInt32(str[1]) - DateTime.Now.Month == 1)
+                            else if (Convert.ToInt32(str[1]) == DateTime.Now.AddMonths(1).Month)
                             {
-                                // For next month, the days left are counted as 31 minus today,
-                                // plus the birthday's day. On the 28th, a birthday on the 2nd
-                                // gives 31 - 28 + 2 = 5, which is within 6.
-                                if ((31 - DateTime.Now.Day + Convert.ToInt32(str[2])) <= (7 - 1))
+                                // For next month (January after December), the days left are
+                                // this month's days minus today, plus the birthday's day. On 28
+                                // April, a birthday on 4 May gives 30 - 28 + 4 = 6, within 6.
+                                if ((DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month) - DateTime.Now.Day + Convert.ToInt32(str[2])) <= (7 - 1))
                                 {
                                     if (list[i].IsBirthdayWarn == 0)
                                     {
@@ -1808,7 +1808,7 @@ namespace JalvoVio
                     }
                     else
                     {
-                        return;
+                        e.Cancel = true;
                     }
                 }
             }

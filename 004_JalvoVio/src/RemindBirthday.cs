@@ -48,7 +48,7 @@ namespace JalvoVio
             {
                 return day - today.Day >= 0 && day - today.Day <= 6;
             }
-            return month - today.Month == 1 && 31 - today.Day + day <= 6;
+            return month == today.AddMonths(1).Month && DateTime.DaysInMonth(today.Year, today.Month) - today.Day + day <= 6;
         }
 
         private void RemindBirthday_Load(object sender, EventArgs e)

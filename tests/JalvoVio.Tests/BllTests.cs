@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using bll;
-using dal;
 using model;
 using sms;
 using Xunit;
@@ -186,19 +185,6 @@ namespace JalvoVio.Tests
             Assert.Single(report.GetData(task, DateTime.Today, DateTime.Today.AddDays(1)));
             Assert.Equal("0", report.GetNum(task, DateTime.Today.AddDays(-2), DateTime.Today.AddDays(-1))[0]);
             Assert.Empty(report.GetData(task + 1));
-        }
-
-        [Fact]
-        public void OperationLogIsKept()
-        {
-            new LoginCheck().InsertOperateLog(new DateTime(2026, 12, 13, 9, 0, 0), "删除一条待发记录");
-            using (var reader = SqlHelper.ExecuteReader(GlobalModel.Basedbstr, CommandType.Text, "Select UserId, Content, AddTime From T_Log"))
-            {
-                Assert.True(reader.Read());
-                Assert.Equal(TestDb.User, reader.GetString(0));
-                Assert.Equal("删除一条待发记录", reader.GetString(1));
-                Assert.Equal(new DateTime(2026, 12, 13, 9, 0, 0), reader.GetDateTime(2));
-            }
         }
 
         [Fact]

@@ -157,15 +157,17 @@ namespace JalvoVio.Tests
         }
 
         [Fact]
-        public void BirthdayIsNearFromTodayForSixDaysAcrossTheMonthEnd()
+        public void BirthdayIsNearFromTodayForSixCalendarDaysAcrossMonthAndYearEnds()
         {
             DateTime today = new DateTime(2026, 12, 28);
             Assert.True(RemindBirthday.IsNear("1990-12-28", today));
             Assert.True(RemindBirthday.IsNear("1990-12-31", today));
             Assert.False(RemindBirthday.IsNear("1990-12-27", today));
-            Assert.False(RemindBirthday.IsNear("1990-1-2", today));
-            Assert.True(RemindBirthday.IsNear("1990-06-02", new DateTime(2026, 5, 28)));
-            Assert.False(RemindBirthday.IsNear("1990-06-04", new DateTime(2026, 5, 28)));
+            Assert.True(RemindBirthday.IsNear("1990-1-2", today));
+            Assert.True(RemindBirthday.IsNear("1990-01-03", today));
+            Assert.False(RemindBirthday.IsNear("1990-01-04", today));
+            Assert.True(RemindBirthday.IsNear("1990-05-04", new DateTime(2026, 4, 28)));
+            Assert.False(RemindBirthday.IsNear("1990-05-05", new DateTime(2026, 4, 28)));
             Assert.False(RemindBirthday.IsNear("", today));
         }
 
@@ -204,6 +206,30 @@ namespace JalvoVio.Tests
             Call(page, "lbNextPage_Click", null, EventArgs.Empty);
 
             Assert.Equal("组员", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells[2].Value);
+            page.Close();
+        }
+
+        [Fact]
+        public void GroupShownAfterASearchIsPagedWithoutTheSearchText()
+        {
+            int groupId = bll.AddGroup("组");
+            for (int i = 0; i < 51; i++)
+            {
+                AddContact("人" + i, "139000001" + i.ToString("00"), groupId);
+            }
+            Contacts page = new Contacts();
+            page.Show();
+            DataGridView grid = page.dgvData;
+            Pump(() => grid.Rows.Count == 50);
+            Get<TextBox>(page, "tbSearch").Text = "zz";
+            Call(page, "btSearch_Click", null, EventArgs.Empty);
+            Assert.Empty(grid.Rows);
+            TreeNode node = Get<TreeView>(page, "tvGroup").Nodes["AllGroups"].Nodes[groupId.ToString()];
+            Call(page, "tvGroup_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            Call(page, "lbNextPage_Click", null, EventArgs.Empty);
+
+            Assert.Single(grid.Rows);
+            Assert.Equal("", Get<TextBox>(page, "tbSearch").Text);
             page.Close();
         }
 

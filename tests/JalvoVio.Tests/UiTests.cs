@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using bll;
 using dal;
 using model;
 using Xunit;
@@ -69,6 +70,11 @@ namespace JalvoVio.Tests
             WaitFor(() => content.Controls.OfType<SendTTS>().Any());
             Assert.Equal("当前用户:" + TestDb.User, Field<Label>("lbUserName").Text);
             Assert.IsType<SendTTS>(Assert.Single(content.Controls.Cast<Control>()));
+            // the pending list reloads once a send: its handler is attached once
+            sms.SendService ss = Field<sms.SendService>("ss");
+            WaitFor(() => typeof(sms.SendService).GetField("UpdateUserBalanceEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ss) != null);
+            Delegate rows = (Delegate)typeof(sms.SendService).GetField("DgvDelRowsEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ss);
+            Assert.Single(rows.GetInvocationList());
             Assert.Empty(errors);
         }
 
@@ -97,6 +103,22 @@ namespace JalvoVio.Tests
             Assert.IsType(page, Assert.Single(content.Controls.Cast<Control>()));
             Assert.True(content.Controls[0].Visible);
             Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void OperationLogPageListsTheAccountsLogNewestFirst()
+        {
+            LoginCheck log = new LoginCheck();
+            log.InsertOperateLog(new DateTime(2026, 12, 13, 9, 0, 0), "删除一条待发记录");
+            log.InsertOperateLog(new DateTime(2026, 12, 13, 10, 0, 0), "批量取消2条待发短信");
+            GlobalModel.UserId = "13800000002";
+            log.InsertOperateLog(new DateTime(2026, 12, 13, 11, 0, 0), "别人的日志");
+            GlobalModel.UserId = TestDb.User;
+            Raise(Field<Label>("label20"), "OnClick");
+
+            DataGridView grid = (DataGridView)Field<Panel>("pContext").Controls[0].Controls[0];
+            Assert.Equal(new[] { "2026-12-13 10:00:00 批量取消2条待发短信", "2026-12-13 09:00:00 删除一条待发记录" },
+                grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value));
         }
 
         [Fact]
