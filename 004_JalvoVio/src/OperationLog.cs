@@ -18,6 +18,7 @@ namespace JalvoVio
         public OperationLog()
         {
             Text = "操作日志";
+            FormBorderStyle = FormBorderStyle.None;
             LogContext = new DataGridView();
             LogContext.AllowUserToAddRows = false;
             LogContext.BackgroundColor = Color.White;
