@@ -395,9 +395,11 @@ namespace JalvoVio
         {
             try
             {
+                // Runs once per instance: Load can be raised again each time wr is re-added to
+                // Form3's panel, and attaching these handlers again would fire each one more than
+                // once per click. The data is loaded on each open by Form3 through InitialData.
+                this.Load -= new EventHandler(this.WaitRecord_Load);
                 LogContext.Focus();
-                // Handlers for these three buttons are attached here, not in InitializeComponent.
-                // Attaching them again would fire each handler more than once per click.
                 btCancelSend.Click += new EventHandler(btCancelSend_Click);
                 btSelectAll.Click += new EventHandler(btSelectAll_Click);
                 btStop.Click += new EventHandler(btStop_Click);
@@ -425,10 +427,6 @@ namespace JalvoVio
                 LogContext.Columns[6].SortMode = DataGridViewColumnSortMode.NotSortable;
                 LogContext.Columns[7].SortMode = DataGridViewColumnSortMode.NotSortable;
                 LogContext.Columns[8].SortMode = DataGridViewColumnSortMode.NotSortable;
-
-                GetWaitRecordDelegate gwrd = new GetWaitRecordDelegate(GetWaitRecord);
-                IAsyncResult iar = gwrd.BeginInvoke(new AsyncCallback(GetWaitRecordCallBack), gwrd);
-                if (loadData != null) loadData(true);
 
             }
             catch (Exception ex)
