@@ -43,14 +43,8 @@ namespace JalvoVio
             {
                 return;
             }
-            if (groupName.Contains("全部分组"))
+            if (IsReservedGroupName(groupName))
             {
-                MessageBox.Show("组名不可包含'全部分组',请重新命名", "提示", MessageBoxButtons.OK);
-                return;
-            }
-            if (groupName.Equals("未分组"))
-            {
-                MessageBox.Show("组名不能是'未分组',请重新命名", "提示", MessageBoxButtons.OK);
                 return;
             }
             int id = new PhraseBLL().AddGroup(groupName);

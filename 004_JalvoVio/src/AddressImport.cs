@@ -151,19 +151,6 @@ namespace JalvoVio
             base.Dispose(disposing);
         }
 
-        private ButtonEx NewButton(string text, int x)
-        {
-            ButtonEx button = new ButtonEx();
-            button.BackColor = Color.Transparent;
-            button.BaseColor = Color.FromArgb(231, 243, 255);
-            button.Location = new Point(x, 315);
-            button.Size = new Size(72, 27);
-            button.Text = text;
-            button.UseVisualStyleBackColor = false;
-            this.Controls.Add(button);
-            return button;
-        }
-
         private void InitializeComponent()
         {
             this.pContext = new Panel();
@@ -178,10 +165,10 @@ namespace JalvoVio
             this.pContext.Location = new Point(4, 32);
             this.pContext.Size = new Size(568, 274);
             this.Controls.Add(this.pContext);
-            this.btnPrev = NewButton("上一步", 232);
-            this.btnNext = NewButton("下一步", 312);
-            this.btnImport = NewButton("导入", 392);
-            this.btnCancel = NewButton("取消", 472);
+            this.btnPrev = NewButton("上一步", 232, 315, 72);
+            this.btnNext = NewButton("下一步", 312, 315, 72);
+            this.btnImport = NewButton("导入", 392, 315, 72);
+            this.btnCancel = NewButton("取消", 472, 315, 72);
             // 
             // AddressImport
             // 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
@@ -77,6 +78,40 @@ namespace JalvoVio
                 var oemModel = model.GlobalModel.Oemmodel;
                 lblCpyName.Text = oemModel.SoftName;
             }
+        }
+
+        /// <summary>
+        /// 对话框底部的按钮，加到窗体上
+        /// </summary>
+        protected ButtonEx NewButton(string text, int x, int y, int width)
+        {
+            ButtonEx button = new ButtonEx();
+            button.BackColor = Color.Transparent;
+            button.BaseColor = Color.FromArgb(231, 243, 255);
+            button.Location = new Point(x, y);
+            button.Size = new Size(width, 27);
+            button.Text = text;
+            button.UseVisualStyleBackColor = false;
+            this.Controls.Add(button);
+            return button;
+        }
+
+        /// <summary>
+        /// 分组名不可包含'全部分组'，也不能是'未分组'：是则提示并返回 true
+        /// </summary>
+        protected static bool IsReservedGroupName(string groupName)
+        {
+            if (groupName.Contains("全部分组"))
+            {
+                MessageBox.Show("组名不可包含'全部分组',请重新命名", "提示", MessageBoxButtons.OK);
+                return true;
+            }
+            if (groupName.Equals("未分组"))
+            {
+                MessageBox.Show("组名不能是'未分组',请重新命名", "提示", MessageBoxButtons.OK);
+                return true;
+            }
+            return false;
         }
     }
 }

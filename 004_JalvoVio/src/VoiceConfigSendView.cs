@@ -109,19 +109,6 @@ namespace JalvoVio
             base.Dispose(disposing);
         }
 
-        private ButtonEx NewButton(string text, int x)
-        {
-            ButtonEx button = new ButtonEx();
-            button.BackColor = Color.Transparent;
-            button.BaseColor = Color.FromArgb(231, 243, 255);
-            button.Location = new Point(x, 392);
-            button.Size = new Size(76, 27);
-            button.Text = text;
-            button.UseVisualStyleBackColor = false;
-            this.Controls.Add(button);
-            return button;
-        }
-
         private void InitializeComponent()
         {
             this.lblCount = new Label();
@@ -151,8 +138,8 @@ namespace JalvoVio
             this.dgvData.Columns[0].Width = 110;
             this.dgvData.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             this.Controls.Add(this.dgvData);
-            this.btnSend = NewButton("确定发送", 372);
-            this.btnCancel = NewButton("取消", 462);
+            this.btnSend = NewButton("确定发送", 372, 392, 76);
+            this.btnCancel = NewButton("取消", 462, 392, 76);
             // 
             // VoiceConfigSendView
             // 
