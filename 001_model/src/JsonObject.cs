@@ -95,7 +95,7 @@ namespace model
         /// <param name="jsonString"></param>
         private void Parse(ref string jsonString)
         {
-            int n = jsonString.Length;
+            int n = jsonString == null ? 0 : jsonString.Length;
 
             // Input must begin with '{' and end with '}'. Only those two characters are checked
             // here.
@@ -131,16 +131,18 @@ namespace model
                 }
 
                 //是单引号开头的字符串
-                else if ((charAt == '\'' || charAt == '"') && !_hitColon && _strStack.Count == 0)
+                // After the colon the quotes stay in the value, so JsonProperty.Parse sees a string.
+                else if ((charAt == '\'' || charAt == '"') && _strStack.Count == 0)
                 {
-                    _valueBuilder.Length = 0;
+                    if (_hitColon) _valueBuilder.Append(charAt); else _valueBuilder.Length = 0;
                     _strStack.Push(charAt);
                 }
 
                 //是单引号结束的字符串
-                else if ((charAt == '\'' || charAt == '"') && !_hitColon && _strStack.Count > 0 && _strStack.Peek() == charAt)
+                else if ((charAt == '\'' || charAt == '"') && _strStack.Count > 0 && _strStack.Peek() == charAt)
                 {
                     _strStack.Pop();
+                    if (_hitColon) _valueBuilder.Append(charAt);
                 }
 
                 //数组是单引号处理中的话，不作处理

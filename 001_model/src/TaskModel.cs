@@ -95,7 +95,7 @@ namespace model {
             dic.Add("SMSCount", SMSCount);
             dic.Add("IsTime", IsTime);
             dic.Add("AddTime", AddTime);
-            dic.Add(" UserId", UserId);
+            dic.Add("UserId", UserId);
             dic.Add("OldContent", OldContent);
             dic.Add("Speed", Speed);
             return dic;
