@@ -261,7 +261,7 @@ namespace dal
             {
                 sb.Append(key);
                 sb.Append("=");
-                if (dic[key].GetType() == typeof(string))
+                if (!(dic[key] is int))
                 {
                     sb.Append("?");
                     parms.Add(TextParameter("@" + key, dic[key]));
@@ -298,7 +298,7 @@ namespace dal
             {
                 sb.Append(key);
                 sb.Append("=");
-                if (dic[key].GetType() == typeof(string))
+                if (!(dic[key] is int))
                 {
                     sb.Append("?");
                     parms.Add(TextParameter("@" + key, dic[key]));
@@ -332,7 +332,7 @@ namespace dal
             {
                 sb.Append(key);
                 sb.Append("=");
-                if (dic[key].GetType() == typeof(string))
+                if (!(dic[key] is int))
                 {
                     sb.Append("?");
                     parms.Add(TextParameter("@" + key, dic[key]));
@@ -361,7 +361,7 @@ namespace dal
         ///</summary>
         public bool Delete(int id, string userId)
         {
-            string strsql = string.Format("Delete T_AddressBook Where id={0} and UserId=?", id, userId);
+            string strsql = string.Format("Delete From T_AddressBook Where id={0} and UserId=?", id, userId);
             Console.WriteLine(strsql);
             int flag = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strsql, TextParameter("@UserId", userId));
             if (flag > 0)

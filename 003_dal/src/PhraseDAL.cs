@@ -149,10 +149,10 @@ namespace dal
             {
                 strSql.Append(key);
                 strSql.Append("=");
-                if (dic[key].GetType() == typeof(string))
+                if (!(dic[key] is int))
                 {
                     strSql.Append("?");
-                    parameters.Add(new OleDbParameter("@p" + parameters.Count, dic[key]));
+                    parameters.Add(new OleDbParameter("@p" + parameters.Count, dic[key] ?? DBNull.Value));
                 }
                 else
                 {
@@ -188,10 +188,10 @@ namespace dal
             {
                 strSql.Append(key);
                 strSql.Append("=");
-                if (dic[key].GetType() == typeof(string))
+                if (!(dic[key] is int))
                 {
                     strSql.Append("?");
-                    parameters.Add(new OleDbParameter("@p" + parameters.Count, dic[key]));
+                    parameters.Add(new OleDbParameter("@p" + parameters.Count, dic[key] ?? DBNull.Value));
                 }
                 else
                 {
@@ -223,7 +223,7 @@ namespace dal
         /// <returns></returns>
         public bool Delete(int id)
         {
-            string sqlCmd = string.Format("Delete T_Phrase Where id={0}", id);
+            string sqlCmd = string.Format("Delete From T_Phrase Where id={0}", id);
 
             Console.WriteLine(sqlCmd);
 

@@ -65,10 +65,10 @@ namespace dal
             {
                 sb.Append(key);
                 sb.Append("=");
-                if (dic[key].GetType() == typeof(string))
+                if (!(dic[key] is int))
                 {
                     sb.Append("?");
-                    parameters.Add(new OleDbParameter("@p" + parameters.Count, dic[key]));
+                    parameters.Add(new OleDbParameter("@p" + parameters.Count, dic[key] ?? DBNull.Value));
                 }
                 else
                 {
@@ -96,10 +96,10 @@ namespace dal
             {
                 sb.Append(key);
                 sb.Append("=");
-                if (dic[key].GetType() == typeof(string))
+                if (!(dic[key] is int))
                 {
                     sb.Append("?");
-                    parameters.Add(new OleDbParameter("@p" + parameters.Count, dic[key]));
+                    parameters.Add(new OleDbParameter("@p" + parameters.Count, dic[key] ?? DBNull.Value));
                 }
                 else
                 {

@@ -132,7 +132,7 @@ namespace dal
 
         public bool DeleteMore(string ids)
         {
-            string sql = string.Format("Delete T_SmsRecv Where id in({0})", ids);
+            string sql = string.Format("Delete From T_SmsRecv Where id in({0})", ids);
             Console.WriteLine(sql);
             int result = SqlHelper.ExecuteNonQuery(GlobalModel.Datadbstr, System.Data.CommandType.Text, sql);
             if (result > 0)

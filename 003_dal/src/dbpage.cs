@@ -48,8 +48,8 @@ namespace dal
                 else
                 {
                     countSql = string.Format("Select COUNT(*) From {0} Where  {1}", tableName, condition);
-                    querySql = "Select Top {0} * From {1} Where Id < (Select MIN(Id) From(Select Top {2} Id From {3} Where {4} Order By {5}) tmp ) And {6} Order By {7}";
-                    querySql = string.Format("Select Top {0} * From {1} Where Id < (Select MIN(Id) From(Select Top {2} Id From {3} Where {4} Order By {5}) tmp ) And {6} Order By {7}", pageSize, tableName, minRecord, tableName, condition, columns, condition, columns);
+                    querySql = "Select Top {0} * From {1} Where Id Not In(Select Top {2} Id From {3} Where {4} Order By {5}) And {6} Order By {7}";
+                    querySql = string.Format("Select Top {0} * From {1} Where Id Not In(Select Top {2} Id From {3} Where {4} Order By {5}) And {6} Order By {7}", pageSize, tableName, minRecord, tableName, condition, columns, condition, columns);
                 }
                 if (pageNum == 1 && !string.IsNullOrEmpty(condition))
                 {

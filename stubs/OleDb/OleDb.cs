@@ -1,9 +1,9 @@
 // Stand-in for System.Data.OleDb and the Jet engine, which Mono and Linux lack.
 // The classes sit in the global namespace, so the program's files bind to them before the
 // System.Data.OleDb ones they import. Each call is handed to SQLite (Mono.Data.Sqlite), after
-// the Jet SQL the program writes is turned into SQLite's: TOP n, ? parameters, DELETE without
-// FROM and Access DDL. A database that does not exist yet is made from the .sql script of the
-// same name beside it (Base.mdb from Base.sql). A connection whose Extended Properties name Excel
+// the Jet SQL the program writes is turned into SQLite's: TOP n, ? parameters and Access DDL.
+// A database that does not exist yet is made from the .sql script of the same name beside it
+// (Base.mdb from Base.sql). A connection whose Extended Properties name Excel
 // opens a workbook instead, read with ExcelDataReader: sheet X shows as table X$.
 using System;
 using System.Collections.Generic;
@@ -330,7 +330,6 @@ public sealed class OleDbDataReader : IDisposable
 internal static class Jet
 {
     private static readonly Regex Top = new Regex(@"\bselect\s+top\s+(\d+)\s+", RegexOptions.IgnoreCase);
-    private static readonly Regex DeleteWithoutFrom = new Regex(@"^\s*delete\s+(?!from\b)", RegexOptions.IgnoreCase);
 
     internal static string ToSqlite(string sql)
     {
@@ -340,7 +339,6 @@ internal static class Jet
 
     internal static string ToSqlite(string sql, out int markers)
     {
-        sql = DeleteWithoutFrom.Replace(sql, "DELETE FROM ");
         if (Regex.IsMatch(sql, @"^\s*create\s", RegexOptions.IgnoreCase))
         {
             sql = Regex.Replace(sql, @"\bCOUNTER(\s+PRIMARY\s+KEY)?", "INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase);

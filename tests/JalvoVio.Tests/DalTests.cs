@@ -133,6 +133,11 @@ namespace JalvoVio.Tests
             Assert.True(dal.Modify(p));
             Assert.Equal(2, dal.GetByCondition("GroupId=0").Count);
             Assert.Equal("早上好", dal.Get(first).Content);
+            DateTime added = new DateTime(2026, 12, 1, 8, 30, 0);
+            Assert.True(dal.Modify(new Dictionary<string, object> { { "AddTime", added } }, second));
+            Assert.True(dal.Modify(new Dictionary<string, object> { { "AddTime", added.AddDays(1) } }, "Id=" + first));
+            Assert.Equal(added, dal.Get(second).AddTime);
+            Assert.Equal(added.AddDays(1), dal.Get(first).AddTime);
 
             Assert.True(dal.Delete(first));
             Assert.True(dal.DeleteMore(second.ToString()));
@@ -185,6 +190,7 @@ namespace JalvoVio.Tests
             DataPageModel page = dal.GetPageList("UserId='" + TestDb.User + "'", "Id", "Desc", 2, 2);
             SmsRecvModel oldest = page.DataList.Cast<SmsRecvModel>().Single();
             Assert.Equal("回复0", oldest.Content);
+            Assert.Equal("回复2", dal.GetPageList("UserId='" + TestDb.User + "'", "Id", "Asc", 2, 2).DataList.Cast<SmsRecvModel>().Single().Content);
             oldest.IsNew = 0;
             Assert.True(dal.Modify(oldest));
             Assert.Equal(0, dal.Get(oldest.Id).IsNew);
