@@ -203,7 +203,7 @@ namespace JalvoVio
                     _model.GroupId = _groupId;
                     _model.AddTime = DateTime.Now;
                     _model.ColumnStr = columnTextValue;
-                    _model.ProductType = 2;
+                    _model.ProductType = (int)_pType;
                     issuccess = bll.Add(_model);
                 }
                 else if (_operatetype == 1)//编辑
@@ -213,7 +213,7 @@ namespace JalvoVio
                     _model.GroupId = _groupId;
                     _model.AddTime = DateTime.Now;
                     _model.ColumnStr = columnTextValue;
-                    _model.ProductType = 2;
+                    _model.ProductType = (int)_pType;
                     issuccess = bll.Modify(_model);
                 }
                 if (!issuccess)

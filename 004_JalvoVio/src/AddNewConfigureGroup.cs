@@ -61,7 +61,7 @@ namespace JalvoVio
         private void btSubmit_Click(object sender, EventArgs e)
         {
             // Empty input restores the placeholder in red as the error cue.
-            if (string.IsNullOrEmpty(tbNewGroupName.Text))
+            if (string.IsNullOrEmpty(tbNewGroupName.Text.Trim()))
             {
                 tbNewGroupName.Text = "请输入分组名";
                 tbNewGroupName.ForeColor = Color.Red;
@@ -76,12 +76,12 @@ namespace JalvoVio
             }
 
             // Reserved names: anything containing 全部分组, or exactly 未分组.
-            if (tbNewGroupName.Text.Contains("全部分组"))
+            if (tbNewGroupName.Text.Trim().Contains("全部分组"))
             {
                 MessageBox.Show("组名不可包含'全部分组',请重新命名", "提示", MessageBoxButtons.OK);
                 return;
             }
-            if (tbNewGroupName.Text.Equals("未分组"))
+            if (tbNewGroupName.Text.Trim().Equals("未分组"))
             {
                 MessageBox.Show("组名不能是'未分组',请重新命名", "提示", MessageBoxButtons.OK);
                 return;

@@ -130,9 +130,9 @@ namespace JalvoVio
         private void btSubmit_Click(object sender, EventArgs e)
         {
             ComboboxItem item = cbxGroup.SelectedItem as ComboboxItem;
-            // Picking the group the contacts are already in closes the dialog without calling
-            // Move.
-            if (!item.Value.Equals(_groupId.ToString()))
+            // Picking the group the contacts are already in, or none (there is no group), closes
+            // the dialog without calling Move.
+            if (item != null && !item.Value.Equals(_groupId.ToString()))
             {
                 bll.AddressBLL bll = new bll.AddressBLL();
                 // item.Value is the group Id written as a string at load, so int.Parse reads it

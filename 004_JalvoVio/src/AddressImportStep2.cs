@@ -39,8 +39,10 @@ namespace JalvoVio
         /// <param name="dt"></param>
         public void Init(DataTable dt)
         {
-            // Clearing first lets Init run again without duplicating rows.
+            // Clearing first lets Init run again without duplicating rows or fields.
+            _dt = dt;
             dgvField.Rows.Clear();
+            CDB.Items.Clear();
 
             List<ComboboxItem> comboxList = bll.GetFiled();
             foreach (ComboboxItem item in comboxList)
@@ -52,8 +54,7 @@ namespace JalvoVio
             CDB.DisplayMember = "Display";
             CDB.ValueMember = "Value";
             CDB.ToolTipText = "双击选择相应的字段。";
-            // Rows come from _dt, so Dt must be set beforehand; each file column gets one
-            // unchecked row with its name.
+            // Each file column of the table gets one unchecked row with its name.
             for (int i = 0; i < _dt.Columns.Count; i++)
             {
                 dgvField.Rows.Add(false, _dt.Columns[i].ColumnName);
@@ -81,6 +82,7 @@ namespace JalvoVio
             dgvField.Columns[2].SortMode = DataGridViewColumnSortMode.NotSortable;
             dgvField.Rows.Clear();
             #region MyRegion
+            CDB.Items.Clear();
             List<ComboboxItem> comboxList = bll.GetFiled();
             foreach (ComboboxItem item in comboxList)
             {

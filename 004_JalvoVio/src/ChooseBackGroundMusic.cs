@@ -254,8 +254,12 @@ namespace JalvoVio
                 // a message.
                 CompoundResult(b);
 
-                this.progressBar1.Visible = false;
-                this.label1.Visible = false;
+                // The indicator belongs to the UI thread, so it is hidden there.
+                this.Invoke(new Action(() =>
+                {
+                    this.progressBar1.Visible = false;
+                    this.label1.Visible = false;
+                }));
             }
         }
 

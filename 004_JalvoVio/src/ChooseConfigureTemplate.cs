@@ -292,7 +292,7 @@ namespace JalvoVio
         {
             TemplateBLL bll = new TemplateBLL();
             List<TemplateModel> list = new List<TemplateModel>();
-            list = bll.GetByText(content,ProductTypeEnum.VOIP);
+            list = bll.GetByText(content,_ptype);
             return list;
         }
 

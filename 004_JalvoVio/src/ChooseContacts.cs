@@ -693,9 +693,10 @@ namespace JalvoVio
                 for (int i = 0; i < this.lvSelect.Items.Count; i++)
                 {
                     ListViewItem entitiy = lvSelect.Items[i];
-                    int groupId = Convert.ToInt32(entitiy.Tag);
+                    // The root node maps to 0, as in tvGroup_NodeMouseClick, and stands for all contacts.
+                    int groupId = "NdAll".Equals(entitiy.Tag) ? 0 : Convert.ToInt32(entitiy.Tag);
                     // -1 gives one entry from the item itself. Any other value adds every contact
-                    // in _abmList whose GroupId matches.
+                    // in _abmList whose GroupId matches, or every contact for the root.
                     if (groupId == -1)
                     {
                         string mobile = entitiy.Name;
@@ -709,7 +710,7 @@ namespace JalvoVio
                         {
                             foreach (AddressBookModel abm in _abmList)
                             {
-                                if (abm.GroupId == groupId)
+                                if (groupId == 0 || abm.GroupId == groupId)
                                 {
                                     // Uses Surname directly, so a group member without one yields
                                     // "mobile,".

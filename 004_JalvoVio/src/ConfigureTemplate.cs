@@ -63,13 +63,10 @@ namespace JalvoVio
                 dgvData.Columns[4].SortMode = DataGridViewColumnSortMode.NotSortable;
 
 
-                // The group load and the phrase load below run at once in no fixed order. Phrase
-                // rows take their group names from _groupList as it stands when they are added.
+                // The groups load first; their callback then lists the rows, so each row finds its
+                // group name in _groupList.
                 GetAllGroupsDelegate d = new GetAllGroupsDelegate(GetAllGroups);
                 d.BeginInvoke(GetAllGroupsCallBack, d);
-
-                // Null arguments select the root view, which lists every phrase.
-                tvGroup_NodeMouseClick(null, null);
             }
             catch (Exception ex)
             {
@@ -101,6 +98,8 @@ namespace JalvoVio
                 list = d.EndInvoke(ir);
                 AddAllGroups(list);
                 if (this.loadData != null) this.loadData(false);
+                // Null arguments select the root view, which lists every phrase.
+                tvGroup_NodeMouseClick(null, null);
             }
         }
         private void AddAllGroups(List<TemplateGroupModel> list)

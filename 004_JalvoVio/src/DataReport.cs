@@ -94,9 +94,17 @@ namespace JalvoVio
             if (ir.IsCompleted)
             {
                 GetDatasDelegate delegateInfo = ir.AsyncState as GetDatasDelegate;
-                // EndInvoke rethrows here any exception raised inside GetDatas.
-                list = delegateInfo.EndInvoke(ir);
-                AddDatas();
+                // EndInvoke rethrows here any exception raised inside GetDatas, and Invoke any
+                // from AddDatas; it is logged on this pool thread, where nothing else catches it.
+                try
+                {
+                    list = delegateInfo.EndInvoke(ir);
+                    AddDatas();
+                }
+                catch (Exception ex)
+                {
+                    new bll.LoginCheck().WriteLog("DataReport.GetDatasCallBack()=>Exception:" + ex.Message);
+                }
                 // This runs on the worker thread, not the UI thread.
                 if (loadData != null)
                     loadData(false);

@@ -1701,10 +1701,10 @@ namespace JalvoVio
         {
             try
             {
-                // Set before the prompt so that the Close() later called from StopCallBack passes
-                // through Form1_FormClosing without asking a second time. It is reset to false
-                // below when the user declines.
-                isExit = true;
+                // Set for a left click before the prompt so that the Close() later called from
+                // StopCallBack passes through Form1_FormClosing without asking a second time. It is
+                // reset to false below when the user declines.
+                isExit = e.Button == MouseButtons.Left;
                 if (e.Button == MouseButtons.Left)
                 {
                     string result = "是否退出系统？";
@@ -1800,6 +1800,10 @@ namespace JalvoVio
                     }
                     if (MessageBox.Show(result, "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                     {
+                        // The window stays until the service has stopped; StopCallBack then closes
+                        // it without a second prompt.
+                        isExit = true;
+                        e.Cancel = true;
                         StopDelegate d = new StopDelegate(ss.Stop);
                         d.BeginInvoke(new AsyncCallback(StopCallBack), d);
                         this.Enabled = false;

@@ -37,8 +37,7 @@ namespace JalvoVio
             {
                 byte[] db = new byte[44];
                 fs.Read(db, 0, 44);
-                // The data chunk is assumed to start right after a 16-byte fmt chunk at offset 36;
-                // other layouts yield a wrong datasize.
+                // The fmt chunk is read at offset 12; the data chunk is looked up after it.
                 if (Encoding.Default.GetString(db, 0, 4) == "RIFF"
                     && Encoding.Default.GetString(db, 8, 4) == "WAVE"
                     && Encoding.Default.GetString(db, 12, 4) == "fmt ")
@@ -64,9 +63,14 @@ namespace JalvoVio
                     wMP3InformationStruct.wblockalign = System.BitConverter.ToUInt16(db, 32);
                     //采样精度
                     wMP3InformationStruct.wbitspersample = System.BitConverter.ToUInt16(db, 34);
+                    // The data chunk follows the fmt chunk, after any other chunks (such as LIST);
+                    // its header holds the id and the length in bytes, little-endian.
+                    fs.Seek(20 + wMP3InformationStruct.chunksize, SeekOrigin.Begin);
+                    while (fs.Read(db, 36, 8) == 8 && Encoding.Default.GetString(db, 36, 4) != "data")
+                    {
+                        fs.Seek(System.BitConverter.ToUInt32(db, 40) + (System.BitConverter.ToUInt32(db, 40) & 1), SeekOrigin.Current);
+                    }
                     wMP3InformationStruct.datachunkid = Encoding.Default.GetString(db, 36, 4);
-                    // Offset 40 holds the data chunk length in bytes, read as little-endian on the
-                    // usual platforms.
                     wMP3InformationStruct.datasize = System.BitConverter.ToInt32(db, 40);
                 }
           }
@@ -85,10 +89,10 @@ namespace JalvoVio
             {
                 WavInfo wMP3InformationStruct = GetWavInfo(strpath);
 
-                // Integer division of two ulongs truncates: 176400 bytes per second and 441000
-                // data bytes give 2, not 2.5. When the header check fails, dwavgbytespersec stays
-                // 0 and the division throws, so the catch below returns 0.
-                return (ulong)wMP3InformationStruct.datasize / wMP3InformationStruct.dwavgbytespersec;
+                // Decimal division keeps the fraction: 176400 bytes per second and 441000 data
+                // bytes give 2.5. When the header check fails, dwavgbytespersec stays 0 and the
+                // division throws, so the catch below returns 0.
+                return (double)((decimal)wMP3InformationStruct.datasize / wMP3InformationStruct.dwavgbytespersec);
             }
             catch
             {

@@ -69,10 +69,10 @@ namespace JalvoVio
         //修改组名
         private void btSubmit_Click(object sender, EventArgs e)
         {
-            // Trimming makes whitespace-only input count as empty. The designer caps input at 6
-            // characters.
+            // Trimming makes whitespace-only input count as empty, and the untouched hint counts
+            // as empty too. The designer caps input at 6 characters.
             string newgroupname = tbNewGroupName.Text.Trim();
-            if (string.IsNullOrEmpty(newgroupname))
+            if (string.IsNullOrEmpty(newgroupname) || newgroupname.Equals("请输入组名"))
             {
                 MessageBox.Show("请输入分组名!");
             }

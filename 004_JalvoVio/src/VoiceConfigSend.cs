@@ -9,6 +9,7 @@ namespace JalvoVio
     using System.Data;
     using System.Diagnostics;
     using System.Drawing;
+    using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
@@ -1170,6 +1171,8 @@ namespace JalvoVio
                         }
                     }
                 }
+                // Placeholder {k} takes the column bound to the k-th input, whatever the column order.
+                lsInputColumn = lsInputColumn.OrderBy(c => Array.FindIndex(inputNameArray, n => this.dataGridView1.Columns[Convert.ToInt32(c)].HeaderText.Contains("[" + n + "]"))).ToList();
                 if (!hasReceiveNum)
                 {
                     if (this.loadData != null)

@@ -563,8 +563,10 @@ namespace JalvoVio
                     for (int i = 0; i < modelPage.DataList.Count; i++)
                     {
                         // Pending UI messages are handled once per row, so a click can run another
-                        // handler while the grid is still being rebuilt.
+                        // handler while the grid is still being rebuilt; if that brought a newer
+                        // page, it lists itself and this pass stops.
                         Application.DoEvents();
+                        if (dpm != modelPage) return;
                         SendTmpModel stm = (SendTmpModel)modelPage.DataList[i];
                         // A ProductType outside 0–7 keeps the label of the previous row, or "文字短信"
                         // for the first row. Types 3 and 5 share one label.
@@ -675,10 +677,14 @@ namespace JalvoVio
                     }
 
                     string type = "文字短信";
-                    for (int i = 0; i < modelPage.DataList.Count; i++)
+                    // The page listed here. A newer page that comes in during DoEvents lists
+                    // itself, so this pass stops rather than mix its rows in.
+                    DataPageModel page = modelPage;
+                    for (int i = 0; i < page.DataList.Count; i++)
                     {
                         Application.DoEvents();
-                        stm = (SendTmpModel)modelPage.DataList[i];
+                        if (page != modelPage) return;
+                        stm = (SendTmpModel)page.DataList[i];
 
                         //0：文本 1：图文
                         if (stm.ProductType == 0)

@@ -139,6 +139,20 @@ namespace JalvoVio.Tests
         }
 
         [Fact]
+        public void ImportMappingInitListsEachColumnAndEachFieldOnce()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("姓名");
+            dt.Columns.Add("手机");
+            AddressImportStep2 step2 = new AddressImportStep2();
+            step2.Init(dt);
+            step2.Show();
+            Assert.Equal(new[] { "姓名", "手机" }, step2.FieldRows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+            Assert.Equal(bll.GetFiled().Count, Get<DataGridViewComboBoxColumn>(step2, "CDB").Items.Count);
+            step2.Close();
+        }
+
+        [Fact]
         public void ImportTakesOnlyRowsWithANumberAndWritesDatesAsYearMonthDay()
         {
             DataTable dt = new DataTable();
@@ -259,6 +273,44 @@ namespace JalvoVio.Tests
             Call(frm, "btnOK_Click", null, EventArgs.Empty);
 
             Assert.Equal(new[] { "13500000001,爸爸", "13500000002,妈妈", "13500000003,同学" }, chosen.OrderBy(s => s));
+
+            chosen = null;
+            ChooseContacts everyone = new ChooseContacts();
+            everyone.AddDgvTxtEvent = l => chosen = l;
+            everyone.Show();
+            Pump(() => Get<List<AddressBookModel>>(everyone, "_abmList") != null);
+            Get<TreeView>(everyone, "tvGroup").SelectedNode = Get<TreeView>(everyone, "tvGroup").Nodes["NdAll"];
+            Call(everyone, "btnToLeft_Click", null, EventArgs.Empty);
+            Call(everyone, "btnOK_Click", null, EventArgs.Empty);
+            Assert.Equal(3, chosen.Count);
+        }
+
+        [Fact]
+        public void MoveDialogWithNoGroupToPickClosesWithoutMoving()
+        {
+            int id = AddContact("甲", "13500000009", 0);
+            AddressChangeGroup frm = new AddressChangeGroup(id.ToString(), new List<int> { 0 }, 0);
+            frm.Show();
+            Call(frm, "btSubmit_Click", null, EventArgs.Empty);
+            Assert.True(frm.IsDisposed);
+            Assert.Equal(0, bll.Get(id).GroupId);
+        }
+
+        [Fact]
+        public void GroupRenameTakesNotTheHintAsTheNewName()
+        {
+            int groupId = bll.AddGroup("家人");
+            bool renamed = false;
+            UpdateAddressGroupName frm = new UpdateAddressGroupName(groupId.ToString(), "家人");
+            frm.ModifyTreeNodeEvent += s => renamed = true;
+            frm.Show();
+            using (TestDb.Answer(DialogResult.OK))
+            {
+                Call(frm, "btSubmit_Click", null, EventArgs.Empty);
+            }
+            Assert.False(renamed);
+            Assert.Equal("家人", bll.GetAllGroup().Single().GroupName);
+            frm.Close();
         }
 
         [Fact]

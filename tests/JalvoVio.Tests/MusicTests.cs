@@ -36,13 +36,17 @@ namespace JalvoVio.Tests
         /// <summary>
         /// A 16-bit mono WAV of the given seconds at 8 kHz, a tone when loud.
         /// </summary>
-        private static void WriteWav(string path, int seconds, bool loud)
+        private static void WriteWav(string path, double seconds, bool loud, bool listChunk = false)
         {
             using (BinaryWriter w = new BinaryWriter(File.Create(path)))
             {
-                int bytes = seconds * 8000 * 2;
-                w.Write("RIFF".ToCharArray()); w.Write(36 + bytes); w.Write("WAVEfmt ".ToCharArray());
+                int bytes = (int)(seconds * 8000) * 2;
+                w.Write("RIFF".ToCharArray()); w.Write(36 + bytes + (listChunk ? 12 : 0)); w.Write("WAVEfmt ".ToCharArray());
                 w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
+                if (listChunk)
+                {
+                    w.Write("LIST".ToCharArray()); w.Write(4); w.Write("INFO".ToCharArray());
+                }
                 w.Write("data".ToCharArray()); w.Write(bytes);
                 for (int i = 0; i < bytes / 2; i++)
                 {
@@ -57,6 +61,10 @@ namespace JalvoVio.Tests
             string file = Path.Combine(dir, "three.wav");
             WriteWav(file, 3, true);
             Assert.Equal(3, GetWAVFileDuration.GetDuration(file));
+            WriteWav(file, 2.5, true);
+            Assert.Equal(2.5, GetWAVFileDuration.GetDuration(file));
+            WriteWav(file, 2, true, true);
+            Assert.Equal(2, GetWAVFileDuration.GetDuration(file));
             Assert.Equal(0, GetWAVFileDuration.GetDuration(Path.Combine(dir, "none.wav")));
         }
 

@@ -53,6 +53,19 @@ namespace JalvoVio.Tests
         }
 
         [Fact]
+        public void TemplateGroupNameOfSpacesOnlyMarksTheBox()
+        {
+            AddNewConfigureGroup frm = new AddNewConfigureGroup(ProductTypeEnum.OutboundCall);
+            frm.Show();
+            TextBox name = Get<TextBox>(frm, "tbNewGroupName");
+            name.Text = "   ";
+            Call(frm, "btSubmit_Click", null, EventArgs.Empty);
+            Assert.Equal(Color.Red, name.ForeColor);
+            Assert.Empty(new TemplateBLL().GetAllGroup(ProductTypeEnum.OutboundCall));
+            frm.Close();
+        }
+
+        [Fact]
         public void PhraseGroupRenamedInPlaceIsSaved()
         {
             int id = phrases.AddGroup("问候");

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using model;
 using Xunit;
 
@@ -27,6 +29,23 @@ namespace JalvoVio.Tests
             GlobalModel.Publicdbstr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(dir, "Public.mdb");
             GlobalModel.UserId = User;
             return dir;
+        }
+
+        /// <summary>
+        /// Answers every message box shown while the returned timer runs, from inside its modal loop.
+        /// </summary>
+        public static Timer Answer(DialogResult result)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    box.DialogResult = result;
+                }
+            };
+            timer.Start();
+            return timer;
         }
     }
 }
