@@ -44,6 +44,7 @@ namespace JalvoVio
         {
             ChooseFiles cf = new ChooseFiles("xls,xlsx");
             cf.ShowDialog();
+            cf.Dispose();
             if (GlobalModel.ImportFileName != "")
             {
                 // Sheets from the previously chosen file are cleared first.

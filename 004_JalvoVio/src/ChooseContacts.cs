@@ -465,9 +465,9 @@ namespace JalvoVio
         #endregion
         #region tvGroup_NodeMouseClick
         /// <summary>
-        /// A click on a node other than the last one loads that group. The root maps to 0. A repeat
-        /// click on the same node, or a null e, loads GetList(0). For example, clicking group 5
-        /// loads GetList(5), and clicking it again loads GetList(0).
+        /// A click on a node other than the last one loads that group. The root maps to 0. A null e
+        /// loads GetList(0); a repeat click on the same node keeps the list it shows. For example,
+        /// clicking group 5 loads GetList(5), and clicking it again leaves that list.
         /// </summary>
         private void tvGroup_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
@@ -494,7 +494,7 @@ namespace JalvoVio
                         // Remembered so that a repeat click on this node takes the else branch.
                         _nodeName = e.Node.Name;
                     }
-                    else
+                    else if (e == null)
                     {
                         List<AddressBookModel> list = bll.GetList(0);
                         FillListview(list);

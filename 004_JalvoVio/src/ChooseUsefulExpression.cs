@@ -62,10 +62,10 @@ namespace JalvoVio
                     }
                     // This replaces the list AddTreeNode built up with the list that was fetched.
                     this.groupList = groupList;
-                    // Null event args leave groupId empty, the same as clicking the "全部分组" root,
-                    // so every phrase is shown at first.
-                    treeView1_NodeMouseClick(null, null);
                 }
+                // Null event args leave groupId empty, the same as clicking the "全部分组" root,
+                // so every phrase is shown at first, also when there is no group yet.
+                treeView1_NodeMouseClick(null, null);
             }
         }
 

@@ -350,10 +350,11 @@ namespace JalvoVio
             _groupList.Add(tgm);
         }
         /// <summary>
-        /// Column 3 is GroupName. Every row currently in the grid gets the new name.
+        /// Column 3 is GroupName. Every row of the renamed group in the grid gets the new name.
         /// </summary>
         public void ChangeNewG(string groupName)
         {
+            string oldName = tvGroup.SelectedNode.Text;
             tvGroup.SelectedNode.Text = groupName;
             bll.TemplateGroupBLL bll = new bll.TemplateGroupBLL();
             int nodename = Int32.Parse(tvGroup.SelectedNode.Name);
@@ -374,7 +375,8 @@ namespace JalvoVio
                 }
                 for (int i = 0; i < dgvData.Rows.Count; i++)
                 {
-                    dgvData.Rows[i].Cells[3].Value = groupName;
+                    if (Equals(dgvData.Rows[i].Cells[3].Value, oldName))
+                        dgvData.Rows[i].Cells[3].Value = groupName;
                 }
             }
         }
@@ -517,8 +519,10 @@ namespace JalvoVio
             try
             {
                 ChangeConfigureGroup changeTemplateGroup = new ChangeConfigureGroup();
-                // groupName is read from the dialog after it closes.
+                // groupName is read from the dialog after it closes; it stays empty when the
+                // dialog was closed without choosing, and then nothing moves.
                 changeTemplateGroup.ShowDialog();
+                if (changeTemplateGroup.groupName == "") return;
                 bll.TemplateGroupBLL templateGroupBll = new bll.TemplateGroupBLL();
                 bll.TemplateBLL templateBll = new bll.TemplateBLL();
                 if (dgvData.SelectedRows.Count > 0)
@@ -652,7 +656,8 @@ namespace JalvoVio
 
         private void dgvData_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            ModifyContent_Click(sender, e);
+            // A double-click on the header row (RowIndex -1) opens nothing.
+            if (e.RowIndex > -1) ModifyContent_Click(sender, e);
         }
 
         private void tvGroup_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
@@ -672,6 +677,13 @@ namespace JalvoVio
 
         private void tvGroup_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
+            // LabelEdit also lets F2 or a slow click start an edit; the root and the ungrouped
+            // node keep their names, as in the double-click handler.
+            if (e.Node.Name.Equals("AllGroups") || e.Node.Name.Equals("0"))
+            {
+                e.CancelEdit = true;
+                return;
+            }
             string txt = e.Label;
             // e.Label is null when the edit is cancelled. Null, empty or unchanged text is never
             // saved.
@@ -690,9 +702,11 @@ namespace JalvoVio
                             break;
                         }
                     }
+                    // Until the edit ends, the node still shows its old name.
                     for (int i = 0; i < dgvData.Rows.Count; i++)
                     {
-                        dgvData.Rows[i].Cells[3].Value = txt;
+                        if (Equals(dgvData.Rows[i].Cells[3].Value, e.Node.Text))
+                            dgvData.Rows[i].Cells[3].Value = txt;
                     }
                 }
                 else

@@ -1175,8 +1175,10 @@ namespace JalvoVio
                 {
                     tbSearch.Text = "";
                     tvGroup.SelectedNode = tvGroup.Nodes["AllGroups"];
+                    // The root shows every group (-1), and paging goes on there.
+                    this._groupId = -1;
                     AddressBLL addBll = new AddressBLL();
-                    DataPageModel dpm = addBll.SelectPage(_pageSize, 1, 0, "");
+                    DataPageModel dpm = addBll.SelectPage(_pageSize, 1, -1, "");
                     if (dpm != null)
                     {
                         UpdatePageList(dpm);

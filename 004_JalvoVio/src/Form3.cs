@@ -489,11 +489,10 @@ namespace JalvoVio
             {
                 CreateParams cp = base.CreateParams;
                 // The style is assigned outright, so none of the caption or border bits from
-                // base.CreateParams survive and the form draws its own title bar. The OR gives
-                // 0x020A0000. 33554432 is WS_CLIPCHILDREN, 131072 is WS_MINIMIZEBOX and 524288 is
-                // WS_SYSMENU. 655360 is 0xA0000, which is the WS_SYSMENU and WS_MINIMIZEBOX bits
-                // again, so the WS_MAXIMIZEBOX bit 0x10000 is not part of the result.
-                cp.Style = 33554432 | 131072 | 655360 | 524288;
+                // base.CreateParams survive and the form draws its own title bar. 33554432 is
+                // WS_CLIPCHILDREN, 131072 is WS_MINIMIZEBOX, 65536 is WS_MAXIMIZEBOX and 524288
+                // is WS_SYSMENU.
+                cp.Style = 33554432 | 131072 | 65536 | 524288;
                 //WS_NDCLPSHLDRN,WS_MNMZBX,WS_SYSMN,WS_MXMZBX
                 cp.ClassStyle = CS_DBLCLKS;//双击事件     
                 return cp;

@@ -122,6 +122,7 @@ namespace JalvoVio
                 {
                     DownLoadFile(_url, save, new UpdateProgressDelegate(SetPercentage), new CompleteDoSomething(DoSomething));
                 }));
+                thread.IsBackground = true;
                 thread.Start();
                 panelpress.Visible = true;
                 // Disabled so a second click cannot start another download thread. DoSomething or

@@ -37,7 +37,8 @@ namespace JalvoVio
 
         private void btSubmit_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(tbNewGroupName.Text))
+            // Blank input and the untouched hint both count as no name.
+            if (string.IsNullOrEmpty(tbNewGroupName.Text.Trim()) || tbNewGroupName.Text.Equals("请输入分组名"))
             {
                 tbNewGroupName.Text = "请输入分组名";
                 tbNewGroupName.ForeColor = System.Drawing.Color.Red;

@@ -387,8 +387,7 @@ namespace JalvoVio
             {
                 GetAllGroupDelegate del = ir.AsyncState as GetAllGroupDelegate;
                 List<PhraseGroupModel> list = del.EndInvoke(ir);
-                // A null or empty result adds no nodes, not even "未分组", and leaves the grid
-                // unfilled.
+                // A null or empty result adds no nodes, not even "未分组"; the grid is still filled.
                 if (list != null && list.Count > 0)
                 {
                     foreach (var item in list)
@@ -398,11 +397,11 @@ namespace JalvoVio
                     // AddTreeNode has already appended each item to groupList. This assignment
                     // then makes the returned list itself the cache.
                     groupList = list;
-                    // The grid is filled only after the groups are cached, so GetGroupName can
-                    // resolve the Group column. Passing null loads with an empty group id, the
-                    // same as clicking the root.
-                    tvGroup_NodeMouseClick(null, null);
                 }
+                // The grid is filled only after the groups are cached, so GetGroupName can
+                // resolve the Group column. Passing null loads with an empty group id, the
+                // same as clicking the root.
+                tvGroup_NodeMouseClick(null, null);
             }
         }
 

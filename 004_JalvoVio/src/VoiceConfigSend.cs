@@ -458,12 +458,16 @@ namespace JalvoVio
                 // EndInvoke rethrows any exception from GetExcel on this pool thread.
                 string[] name = mthod.EndInvoke(ir);
                 AddExcel(name);
-                if (this.loadData != null)
+                // The host's indicator and the controls belong to the UI thread.
+                this.Invoke(new Action(() =>
                 {
-                    this.loadData(false);
-                    comboBox1.Enabled = true;
-                    btBull1.Enabled = true;
-                }
+                    if (this.loadData != null)
+                    {
+                        this.loadData(false);
+                        comboBox1.Enabled = true;
+                        btBull1.Enabled = true;
+                    }
+                }));
             }
         }
 
@@ -736,12 +740,16 @@ namespace JalvoVio
                 GetExcelAsSheetNameDelegate mthod = ir.AsyncState as GetExcelAsSheetNameDelegate;
                 DataSet ds = mthod.EndInvoke(ir);
                 AddExcelAsSheetName(ds);
-                if (this.loadData != null)
+                // The host's indicator and the controls belong to the UI thread.
+                this.Invoke(new Action(() =>
                 {
-                    this.loadData(false);
-                    comboBox1.Enabled = true;
-                    btBull1.Enabled = true;
-                }
+                    if (this.loadData != null)
+                    {
+                        this.loadData(false);
+                        comboBox1.Enabled = true;
+                        btBull1.Enabled = true;
+                    }
+                }));
             }
         }
 
@@ -763,7 +771,7 @@ namespace JalvoVio
                 int count = ds.Tables[0].Rows.Count;
                 for (int i = 0; i < count; i++)
                 {
-                    // Row 0 only builds the column headers here, and data rows start at index 1.
+                    // Row 0 also builds the column headers; every row is data, as in AddExcel.
                     if (i == 0)
                     {
                         for (int j = 0; j < ds.Tables[0].Columns.Count; j++)
@@ -856,7 +864,7 @@ namespace JalvoVio
                             this.columnsValue = columnsValue + str + ",";
                         }
                     }
-                    else
+                    if (i >= 0)
                     {
                         bool flag = true;
                         for (int j = 0; j < ds.Tables[0].Columns.Count; j++)
@@ -1281,7 +1289,18 @@ namespace JalvoVio
             }
             catch (Exception exception1)
             {
-                // Any preview error is shown as a message box.
+                // Any preview error is shown as a message box, with the page unlocked again.
+                if (this.loadData != null)
+                {
+                    this.loadData(false);
+                    comboBox1.Enabled = true;
+                    btBull1.Enabled = true;
+                    btImportFile.Enabled = true;
+                    btPreview.Enabled = true;
+                    btInsertSet.Enabled = true;
+                    btInsertSignName.Enabled = true;
+                    tbInsertSet.Enabled = true;
+                }
                 MessageBox.Show(exception1.Message);
             }
         }

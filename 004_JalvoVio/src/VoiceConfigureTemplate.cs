@@ -394,6 +394,7 @@ namespace JalvoVio
 
         public void ChangeNewG(string groupName)
         {
+            string oldName = tvGroup.SelectedNode.Text;
             tvGroup.SelectedNode.Text = groupName;
 
             bll.TemplateGroupBLL bll = new bll.TemplateGroupBLL();
@@ -415,7 +416,8 @@ namespace JalvoVio
 
                 for (int i = 0; i < dgvData.Rows.Count; i++)
                 {
-                    dgvData.Rows[i].Cells["GroupName"].Value = groupName;
+                    if (Equals(dgvData.Rows[i].Cells["GroupName"].Value, oldName))
+                        dgvData.Rows[i].Cells["GroupName"].Value = groupName;
                 }
             }
         }
@@ -540,9 +542,10 @@ namespace JalvoVio
             try
             {
                 ChangeConfigureGroup form = new ChangeConfigureGroup();
-                // groupName is read after the dialog closes. An empty value is treated as "no
-                // target chosen" in the single-row branch.
+                // groupName is read after the dialog closes. An empty value means no target was
+                // chosen, and nothing moves.
                 form.ShowDialog();
+                if (form.groupName == "") return;
 
                 bll.TemplateGroupBLL tgBLL = new bll.TemplateGroupBLL();
                 bll.TemplateBLL tBLL = new bll.TemplateBLL();
@@ -685,7 +688,8 @@ namespace JalvoVio
         #region 事件
         private void dgvData_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            ModifyContent_Click(sender, e);
+            // A double-click on the header row (RowIndex -1) opens nothing.
+            if (e.RowIndex > -1) ModifyContent_Click(sender, e);
         }
 
         private void tvGroup_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
@@ -701,6 +705,13 @@ namespace JalvoVio
 
         private void tvGroup_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
+            // LabelEdit also lets F2 or a slow click start an edit; the root and the ungrouped
+            // node keep their names, as in the double-click handler.
+            if (e.Node.Name.Equals("AllGroups") || e.Node.Name.Equals("0"))
+            {
+                e.CancelEdit = true;
+                return;
+            }
             string newName = e.Label;
             // The label is null when the user finishes the edit without changing the text. An
             // empty name is also never saved.
@@ -722,9 +733,11 @@ namespace JalvoVio
                             }
                         }
 
+                        // Until the edit ends, the node still shows its old name.
                         for (int i = 0; i < dgvData.Rows.Count; i++)
                         {
-                            dgvData.Rows[i].Cells["GroupName"].Value = newName;
+                            if (Equals(dgvData.Rows[i].Cells["GroupName"].Value, e.Node.Text))
+                                dgvData.Rows[i].Cells["GroupName"].Value = newName;
                         }
                     }
                     else

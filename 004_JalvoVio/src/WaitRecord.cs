@@ -706,11 +706,11 @@ namespace JalvoVio
 
                         if (string.IsNullOrEmpty(stm.Surname))
                         {
-                            LogContext.Rows.Add(false, stm.Id, i + 1, stm.AddTime, stm.Mobile, stm.Content, "取消", "", type);
+                            LogContext.Rows.Add(false, stm.Id, i + 1, stm.AddTime, stm.Mobile, stm.Content, "取消", stm.SendTime, type);
                         }
                         else
                         {
-                            LogContext.Rows.Add(false, stm.Id, i + 1, stm.AddTime, stm.Surname, stm.Content, "取消", "", type);
+                            LogContext.Rows.Add(false, stm.Id, i + 1, stm.AddTime, stm.Surname, stm.Content, "取消", stm.SendTime, type);
                         }
                     }
                 }
@@ -822,8 +822,17 @@ namespace JalvoVio
             if (ir.IsCompleted)
             {
                 GetPreviousPageDelegate gppd = ir.AsyncState as GetPreviousPageDelegate;
-                modelPage = gppd.EndInvoke(ir);
-                AddPreviousPage();
+                // A failed read is logged here, where nothing else would catch it, and the page
+                // shown stays.
+                try
+                {
+                    modelPage = gppd.EndInvoke(ir);
+                    AddPreviousPage();
+                }
+                catch (Exception ex)
+                {
+                    new LoginCheck().WriteLog(ex.ToString());
+                }
                 if (loadData != null) loadData(false);
             }
         }
@@ -880,8 +889,17 @@ namespace JalvoVio
             if (ir.IsCompleted)
             {
                 GetNextPageDelegate gnpd = ir.AsyncState as GetNextPageDelegate;
-                modelPage = gnpd.EndInvoke(ir);
-                AddNextPage();
+                // A failed read is logged here, where nothing else would catch it, and the page
+                // shown stays.
+                try
+                {
+                    modelPage = gnpd.EndInvoke(ir);
+                    AddNextPage();
+                }
+                catch (Exception ex)
+                {
+                    new LoginCheck().WriteLog(ex.ToString());
+                }
                 if (loadData != null) loadData(false);
             }
         }
@@ -936,8 +954,17 @@ namespace JalvoVio
             if (ir.IsCompleted)
             {
                 GetPageDelegate gpd = ir.AsyncState as GetPageDelegate;
-                modelPage = gpd.EndInvoke(ir);
-                AddPage();
+                // A failed read is logged here, where nothing else would catch it, and the page
+                // shown stays.
+                try
+                {
+                    modelPage = gpd.EndInvoke(ir);
+                    AddPage();
+                }
+                catch (Exception ex)
+                {
+                    new LoginCheck().WriteLog(ex.ToString());
+                }
                 if (loadData != null) loadData(false);
             }
         }
@@ -1017,8 +1044,9 @@ namespace JalvoVio
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread and reads the grid from there. Only rows whose checkbox
-        /// cell is true are cancelled. x counts every checked row whether or not DeleteWaitRecord
+        /// Runs on a thread-pool thread; the grid is read and the rows cancelled on the UI thread,
+        /// where nothing rebuilds the grid meanwhile. Only rows whose checkbox cell is true are
+        /// cancelled. x counts every checked row whether or not DeleteWaitRecord
         /// reports success, and that count drives the message, the log text and the balance update.
         /// </summary>
         private void CancelRecords()
@@ -1027,15 +1055,18 @@ namespace JalvoVio
             x = 0;
             int id;
             LoginCheck lc = new LoginCheck();
-            for (int i = 0; i < LogContext.RowCount; i++)
+            this.Invoke(new Action(() =>
             {
-                if (Convert.ToBoolean(LogContext.Rows[i].Cells[0].Value))
+                for (int i = 0; i < LogContext.RowCount; i++)
                 {
-                    id = Convert.ToInt32(LogContext.Rows[i].Cells["ID"].Value);
-                    lc.DeleteWaitRecord(id);
-                    x++;
+                    if (Convert.ToBoolean(LogContext.Rows[i].Cells[0].Value))
+                    {
+                        id = Convert.ToInt32(LogContext.Rows[i].Cells["ID"].Value);
+                        lc.DeleteWaitRecord(id);
+                        x++;
+                    }
                 }
-            }
+            }));
         }
 
         private void CancelRecordsCallBack(IAsyncResult ir)

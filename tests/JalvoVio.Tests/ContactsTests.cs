@@ -224,6 +224,20 @@ namespace JalvoVio.Tests
         }
 
         [Fact]
+        public void ContactsShownAgainAfterAnImportCoverEveryGroup()
+        {
+            AddContact("组员", "13900000099", bll.AddGroup("组"));
+            AddContact("散户", "13900000098", 0);
+            Contacts page = new Contacts();
+            page.Show();
+            DataGridView grid = page.dgvData;
+            Pump(() => grid.Rows.Count == 2);
+            Call(page, "RefreshInitData");
+            Assert.Equal(2, grid.Rows.Count);
+            page.Close();
+        }
+
+        [Fact]
         public void GroupShownAfterASearchIsPagedWithoutTheSearchText()
         {
             int groupId = bll.AddGroup("组");

@@ -66,6 +66,54 @@ namespace JalvoVio.Tests
         }
 
         [Fact]
+        public void TemplateGroupRenameRefusesATakenName()
+        {
+            TemplateGroupBLL groups = new TemplateGroupBLL();
+            groups.Add(new TemplateGroupModel { GroupName = "甲", ProductType = (int)ProductTypeEnum.OutboundCall });
+            groups.Add(new TemplateGroupModel { GroupName = "乙", ProductType = (int)ProductTypeEnum.OutboundCall });
+            int id = groups.Get("乙", ProductTypeEnum.OutboundCall).Id;
+            AddNewConfigureGroup frm = new AddNewConfigureGroup(1, id);
+            frm.Show();
+            Get<TextBox>(frm, "tbNewGroupName").Text = "甲";
+            using (TestDb.Answer(DialogResult.OK))
+            {
+                Call(frm, "btSubmit_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal("乙", groups.Get(id).GroupName);
+            frm.Close();
+        }
+
+        [Fact]
+        public void TemplatePageKeepsTheFixedNodesAndOpensNoRowFromTheHeader()
+        {
+            VoiceConfigureTemplate page = new VoiceConfigureTemplate();
+            page.Show();
+            TreeView tree = Get<TreeView>(page, "tvGroup");
+            MethodInfo afterEdit = typeof(TreeView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance);
+            tree.Nodes["AllGroups"].BeginEdit();
+            afterEdit.Invoke(tree, new object[] { new NodeLabelEditEventArgs(tree.Nodes["AllGroups"], "x") });
+            Assert.Equal("全部分组", tree.Nodes["AllGroups"].Text);
+            Call(page, "dgvData_CellMouseDoubleClick", null, new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+            page.Close();
+        }
+
+        [Fact]
+        public void PhraseGroupRenameTakesNeitherTheHintNorBlanks()
+        {
+            int id = phrases.AddGroup("问候");
+            UpdateGroupName frm = new UpdateGroupName(id.ToString(), "问候");
+            frm.ModifyTreeNodeEvent += s => { };
+            frm.Show();
+            TextBox name = Get<TextBox>(frm, "tbNewGroupName");
+            Call(frm, "btSubmit_Click", null, EventArgs.Empty);
+            name.Text = "  ";
+            Call(frm, "btSubmit_Click", null, EventArgs.Empty);
+            Assert.Equal(Color.Red, name.ForeColor);
+            Assert.Equal("问候", Assert.Single(phrases.GetAllGroup()).GroupName);
+            frm.Close();
+        }
+
+        [Fact]
         public void PhraseGroupRenamedInPlaceIsSaved()
         {
             int id = phrases.AddGroup("问候");

@@ -22,7 +22,7 @@ namespace JalvoVio.Tests
 
         private static T Get<T>(object o, string name) where T : class
         {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o) as T;
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o) as T;
         }
 
         private static void Call(object o, string name)
@@ -57,6 +57,54 @@ namespace JalvoVio.Tests
             Assert.Equal(new[] { "13800000011 张三您好", "13800000012 李四您好" }, queued.Select(m => m.Mobile + " " + m.Content).OrderBy(s => s));
             Assert.All(queued, m => Assert.Equal((int)ProductTypeEnum.VoiceConfig, m.ProductType));
             Assert.Single(queued.Select(m => m.TaskId).Distinct());
+        }
+
+        [Fact]
+        public void SheetChosenFromTheListShowsEveryRow()
+        {
+            string file = Workbook.Write(System.IO.Path.Combine(TestDb.Fresh(), "book.xlsx"), "名单", new[] {
+                new[] { "13800000011", "张三" },
+                new[] { "13800000012", "李四" } });
+            VoiceConfigSend page = new VoiceConfigSend();
+            page.loadData = b => { };
+            page.Show();
+            DataGridView grid = Get<DataGridView>(page, "dataGridView1");
+            Get<Label>(page, "lbFilePath").Text = file;
+            ComboBox sheets = Get<ComboBox>(page, "comboBox1");
+            sheets.Items.Add("名单$");
+            sheets.SelectedIndex = 0;
+            Pump(() => sheets.Enabled);
+            Assert.Equal(new[] { "张三", "李四" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+            page.Close();
+        }
+
+        [Fact]
+        public void PreviewThatFailsLeavesThePageUsable()
+        {
+            VoiceConfigSend page = new VoiceConfigSend();
+            page.loadData = b => { };
+            page.Show();
+            using (TestDb.Answer(DialogResult.OK))
+            {
+                Call(page, "btPreview_Click");
+            }
+            Assert.True(Get<Control>(page, "btImportFile").Enabled);
+            page.Close();
+        }
+
+        [Fact]
+        public void PendingListShowsWhenEachMessageIsDue()
+        {
+            DateTime due = new DateTime(2026, 12, 24, 9, 30, 0);
+            new SendTmpBLL().Add(new TaskModel { Content = "通知", MobileCount = 1, SMSCount = 1, AddTime = DateTime.Now, SendTime = due },
+                new List<SendTmpModel> { new SendTmpModel { Mobile = "13800000011", Content = "通知", AddTime = DateTime.Now, SendTime = due } });
+            WaitRecord page = new WaitRecord(new sms.SendService());
+            page.Show();
+            page.InitialData();
+            DataGridView grid = Get<DataGridView>(page, "LogContext");
+            Pump(() => grid.Rows.Count == 1);
+            Assert.Equal(due, Convert.ToDateTime(grid.Rows[0].Cells[7].Value));
+            page.Close();
         }
 
         [Fact]
