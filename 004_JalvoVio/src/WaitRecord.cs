@@ -1045,7 +1045,7 @@ namespace JalvoVio
 
         /// <summary>
         /// Runs on a thread-pool thread; the grid is read and the rows cancelled on the UI thread,
-        /// where nothing rebuilds the grid meanwhile. Only rows whose checkbox cell is true are
+        /// so the grid cannot change while it is read. Only rows whose checkbox cell is true are
         /// cancelled. x counts every checked row whether or not DeleteWaitRecord
         /// reports success, and that count drives the message, the log text and the balance update.
         /// </summary>
