@@ -68,7 +68,9 @@ namespace JalvoVio
                     fs.Seek(20 + wMP3InformationStruct.chunksize, SeekOrigin.Begin);
                     while (fs.Read(db, 36, 8) == 8 && Encoding.Default.GetString(db, 36, 4) != "data")
                     {
-                        fs.Seek(System.BitConverter.ToUInt32(db, 40) + (System.BitConverter.ToUInt32(db, 40) & 1), SeekOrigin.Current);
+                        // A chunk of odd length is followed by one pad byte.
+                        uint skipped = System.BitConverter.ToUInt32(db, 40);
+                        fs.Seek(skipped + (skipped & 1), SeekOrigin.Current);
                     }
                     wMP3InformationStruct.datachunkid = Encoding.Default.GetString(db, 36, 4);
                     wMP3InformationStruct.datasize = System.BitConverter.ToInt32(db, 40);
