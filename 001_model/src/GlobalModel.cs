@@ -40,7 +40,7 @@ namespace model
         public static bool OnlyVoice;
 
         //界面之间传递的值
-        public static bool b;
+        public static bool KeepTemplateGroupTree;
         public static int reRecord;
         public static string ImportFileName = "";
         public static string SavePath = "";

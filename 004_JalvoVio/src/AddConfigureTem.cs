@@ -184,7 +184,7 @@ namespace JalvoVio
                 listColumt = listColumt.Replace(html, bh);
             }
             this.columnTextValue = listColumt;
-            GlobalModel.b = true;
+            GlobalModel.KeepTemplateGroupTree = true;
             TemplateBLL bll = new TemplateBLL();
             TemplateGroupBLL gbll = new TemplateGroupBLL();
             TemplateModel _model = new TemplateModel();

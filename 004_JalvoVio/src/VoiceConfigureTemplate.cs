@@ -121,9 +121,9 @@ namespace JalvoVio
             }
             else
             {
-                // When model.GlobalModel.b is set, this load leaves the tree as it is and clears
-                // the flag, so the tree is rebuilt only on the load after that.
-                if (!model.GlobalModel.b)
+                // When model.GlobalModel.KeepTemplateGroupTree is set, this load leaves the tree as
+                // it is and clears the flag, so the tree is rebuilt only on the load after that.
+                if (!model.GlobalModel.KeepTemplateGroupTree)
                 {
                     tvGroup.Nodes["AllGroups"].Nodes.Clear();
                     // The key "0" marks the ungrouped node. Every other child is keyed by its
@@ -142,7 +142,7 @@ namespace JalvoVio
                 }
                 else
                 { 
-                    model.GlobalModel.b =false;
+                    model.GlobalModel.KeepTemplateGroupTree =false;
                 }
             }
         }
