@@ -62,8 +62,7 @@ namespace model
         public static List<T> GetJsonList<T>(string jsonstr)
         {
             JavaScriptSerializer jss = new JavaScriptSerializer();
-            List<T> objs = new List<T>();
-            objs = jss.Deserialize<List<T>>(jsonstr);
+            List<T> objs = jss.Deserialize<List<T>>(jsonstr);
             return objs;
         }
         //方法二： 

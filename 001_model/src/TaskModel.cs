@@ -88,7 +88,7 @@ namespace model {
         /// Exports only the listed fields. Id, Msgid, ProductType, TimerType, SendTime and the
         /// period fields are not included.
         /// </summary>
-        public System.Collections.Generic.Dictionary<string, object> ToDic() {
+        public Dictionary<string, object> ToDic() {
             Dictionary<string, object> dic = new Dictionary<string, object>();
             dic.Add("MobileCount", MobileCount);
             dic.Add("Content", Content);
