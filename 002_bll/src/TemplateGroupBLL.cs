@@ -67,9 +67,7 @@ namespace bll
             }
             catch (Exception ex)
             {
-                // The logged text names add() although this is Modify, so search the log for this
-                // prefix when tracing a failed rename.
-                log.WriteLog("TemplateGroupBLL.add()=>Exception:" + ex.Message);
+                log.WriteLog("TemplateGroupBLL.Modify()=>Exception:" + ex.Message);
             }
             return false;
         }
