@@ -90,7 +90,7 @@ namespace sms
         /// </summary>
         public void SendOnce()
         {
-            List<int> left = new List<int>();
+            List<int> dequeued = new List<int>();
             int refused = 0;
             try
             {
@@ -114,7 +114,7 @@ namespace sms
                         m.ReportState = m.Msgid == null ? 1 : -1;
                         m.SendTime = DateTime.Now;
                         records.Add(m);
-                        left.Add(m.Id);
+                        dequeued.Add(m.Id);
                         if (m.Msgid == null)
                         {
                             refused++;
@@ -126,10 +126,10 @@ namespace sms
             {
                 log.WriteLog("SendService.SendOnce()=>Exception:" + ex.Message);
             }
-            if (left.Count > 0)
+            if (dequeued.Count > 0)
             {
-                if (DgvDelRowsEvent != null) DgvDelRowsEvent(left);
-                if (updateProgressEvent != null) updateProgressEvent(left.Count);
+                if (DgvDelRowsEvent != null) DgvDelRowsEvent(dequeued);
+                if (updateProgressEvent != null) updateProgressEvent(dequeued.Count);
                 if (refused > 0 && UpdateUserBalanceEvent != null) UpdateUserBalanceEvent(-refused);
             }
         }
