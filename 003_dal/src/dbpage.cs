@@ -20,7 +20,6 @@ namespace dal
                     pageSize = 500;
                 }
                 int minRecord = (pageNum - 1) * pageSize;
-                int maxRecord = pageNum * pageSize;
                 int recordCount = 0;
                 int pageCount = 0;
                 if (string.IsNullOrEmpty(orderColumn))
@@ -42,13 +41,11 @@ namespace dal
                 if (string.IsNullOrEmpty(condition))
                 {
                     countSql = string.Format("Select COUNT(*)  From {0}", tableName);
-                    querySql = "Select Top {0} * From {1} Where Id Not In(Select Top {2} Id From {3} Order By {4}) Order By {5}";
                     querySql = string.Format("Select Top {0} * From {1} Where Id Not In(Select Top {2} Id From {3} Order By {4}) Order By {5}", pageSize, tableName, minRecord, tableName, columns, columns);
                 }
                 else
                 {
                     countSql = string.Format("Select COUNT(*) From {0} Where  {1}", tableName, condition);
-                    querySql = "Select Top {0} * From {1} Where Id Not In(Select Top {2} Id From {3} Where {4} Order By {5}) And {6} Order By {7}";
                     querySql = string.Format("Select Top {0} * From {1} Where Id Not In(Select Top {2} Id From {3} Where {4} Order By {5}) And {6} Order By {7}", pageSize, tableName, minRecord, tableName, condition, columns, condition, columns);
                 }
                 if (pageNum == 1 && !string.IsNullOrEmpty(condition))
@@ -108,7 +105,6 @@ namespace dal
                     pageSize = 500;
                 }
                 int minRecord = (pageNum - 1) * pageSize;
-                int maxRecord = pageNum * pageSize;
                 int recordCount = 0;
                 int pageCount = 0;
                 if (string.IsNullOrEmpty(orderColumn))
@@ -129,13 +125,11 @@ namespace dal
                 if (string.IsNullOrEmpty(condition))
                 {
                     countSql = string.Format("Select COUNT(*)  From {0}", tableName);
-                    querySql = "Select Top {0} * From {1} Where Id <=(Select MIN(Id) From (Select top {2} Id From {3} order by Id Desc)  tmp) Order By {4}";
                     querySql = string.Format("Select Top {0} * From {1} Where Id <(Select MIN(Id) From (Select top {2} Id From {3} order by Id Desc)  tmp) Order By {4}", pageSize, tableName, minRecord, tableName, columns);
                 }
                 else
                 {
                     countSql = string.Format("Select COUNT(*) From {0} Where  {1}", tableName, condition);
-                    querySql = "Select Top {0} * From {1} Where Id <= (Select MIN(Id) From(Select Top {2} Id From {3} Where {4} Order By {5}) tmp ) And {6} Order By {7}";
                     querySql = string.Format("Select Top {0} * From {1} Where Id < (Select MIN(Id) From(Select Top {2} Id From {3} Where {4} Order By {5}) tmp ) And {6} Order By {7}", pageSize, tableName, minRecord, tableName, condition, columns, condition, columns);
                 }
                 if (pageNum == 1 && !string.IsNullOrEmpty(condition))
