@@ -13,11 +13,11 @@ namespace dal
     public class PhraseGroupDAL
     {
         private PhraseGroupModel FillData(OleDbDataReader reader) {
-            PhraseGroupModel user = new PhraseGroupModel();
-            user.Id = reader.GetInt32(0);
-            user.UserId = reader.GetString(1);
-            user.GroupName = reader.GetString(2);
-            return user;
+            PhraseGroupModel m = new PhraseGroupModel();
+            m.Id = reader.GetInt32(0);
+            m.UserId = reader.GetString(1);
+            m.GroupName = reader.GetString(2);
+            return m;
         }
         /// <summary>
         /// 获取自增ID
@@ -38,10 +38,10 @@ namespace dal
         public bool Add(PhraseGroupModel m) {
             string strSql = "Insert Into T_PhraseGroup( UserId ,  GroupName  ) Values(  ?  ,   ?    )";
             Console.WriteLine(strSql);
-            int order = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql,
+            int result = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql,
                 new OleDbParameter("@UserId", m.UserId ?? string.Empty),
                 new OleDbParameter("@GroupName", m.GroupName ?? string.Empty));
-            if (order > 0) return true;
+            if (result > 0) return true;
             return false;
         }
         /// <summary>
@@ -51,10 +51,10 @@ namespace dal
             object[] param = new object[] { m.Id };
             string strSql = string.Format("Update   T_PhraseGroup Set    GroupName=?  Where Id={0} and UserId=? ", param);
             Console.WriteLine(strSql);
-            int order = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql,
+            int result = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql,
                 new OleDbParameter("@GroupName", m.GroupName ?? string.Empty),
                 new OleDbParameter("@UserId", m.UserId ?? string.Empty));
-            if (order > 0) return true;
+            if (result > 0) return true;
             return false;
         }
         public bool Modify(Dictionary<string, object> dic, string condition)
@@ -84,8 +84,8 @@ namespace dal
                 strSql = string.Format("Update  T_PhraseGroup Set {0} Where {1}",param);
             }
             Console.WriteLine(strSql);
-            int order = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql, parameters.ToArray());
-            if (order > 0) return true;
+            int result = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql, parameters.ToArray());
+            if (result > 0) return true;
 
             return false;
         }
@@ -111,8 +111,8 @@ namespace dal
             object[] param = new object[] {  sb.ToString(0,sb.Length-1),id };
             string strSql = string.Format("Update  T_PhraseGroup Set {0} Where Id={1} and UserId=?", param);
             Console.WriteLine(strSql);
-            int order = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql, parameters.ToArray());
-            if (order > 0) return true;
+            int result = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql, parameters.ToArray());
+            if (result > 0) return true;
             return false;
         }
         /// <summary>
@@ -122,9 +122,9 @@ namespace dal
         {
             string strSql = string.Format("Delete From T_PhraseGroup Where ID={0} and UserId=?",id);
             Console.WriteLine(strSql);
-            int order = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql,
+            int result = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql,
                 new OleDbParameter("@UserId", userId ?? string.Empty));
-            if (order > 0) return true;
+            if (result > 0) return true;
             return false;
         }
         /// <summary>
@@ -148,8 +148,8 @@ namespace dal
             if (sb.Length == 0) return false;
             string strSql = string.Format("Delete From T_PhraseGroup Where UserId=? and id in({0})", sb.ToString());
             Console.WriteLine(strSql);
-            int order = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql, parameters.ToArray());
-            if (order > 0) return true;
+            int result = SqlHelper.ExecuteNonQuery(GlobalModel.Basedbstr, CommandType.Text, strSql, parameters.ToArray());
+            if (result > 0) return true;
             return false;
         }
         /// <summary>
@@ -205,8 +205,8 @@ namespace dal
         {
             try
             {
-                string columns="T_PhraseGroup";
-                DataPageModel dataPage = DBPage.SelectPage(GlobalModel.Basedbstr, columns, condition,orderColumn,order, pageSize, pageNum);
+                string tableName="T_PhraseGroup";
+                DataPageModel dataPage = DBPage.SelectPage(GlobalModel.Basedbstr, tableName, condition,orderColumn,order, pageSize, pageNum);
                 if (dataPage != null)
                 {
                     using(OleDbDataReader reader = dataPage.Reader){

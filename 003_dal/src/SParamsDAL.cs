@@ -70,9 +70,9 @@ namespace dal
             try
             {
                 string sql = "Update T_Params Set [Version]=?";
-                int order=  SqlHelper.ExecuteNonQuery(GlobalModel.Publicdbstr, CommandType.Text, sql,
+                int result = SqlHelper.ExecuteNonQuery(GlobalModel.Publicdbstr, CommandType.Text, sql,
                     new OleDbParameter("@Version", ver ?? string.Empty));
-                if (order > 0) return true;
+                if (result > 0) return true;
             }
             catch (Exception e) { }
             return false;
