@@ -188,7 +188,6 @@ namespace dal
             {
                 string strsql = string.Format("Select max(Id) From T_AddressGroup");
                 Console.WriteLine(strsql);
-                Console.WriteLine(strsql);
                 object result = SqlHelper.ExecuteScalar(GlobalModel.Basedbstr, CommandType.Text, strsql);
                 num = Convert.ToInt32(result);
             }
