@@ -19,15 +19,11 @@ namespace JalvoVio
     /// </summary>
     public partial class Form3 : TopBaseForm
     {
-        #region windows窗体命令 WS_NDCLPSHLDRN,WS_MNMZBX,WS_MXMZBX,WS_SYSMN ,CS_DBLCLKS
+        #region windows窗体命令 WS_CLIPCHILDREN,WS_MINIMIZEBOX,WS_MAXIMIZEBOX,WS_SYSMENU ,CS_DBLCLKS
         [DllImport("user32.dll", EntryPoint = "GetWindowLong", CharSet = CharSet.Auto)]
         public static extern int GetWindowLong(HandleRef hWnd, int nIndex);
         [DllImport("user32.dll", EntryPoint = "SetWindowLong", CharSet = CharSet.Auto)]
         public static extern IntPtr SetWindowLong(HandleRef hWnd, int nIndex, int dwNewLong);
-        /// <summary>
-        /// These match the literals OR-ed together in CreateParams: WS_CLIPCHILDREN is 33554432,
-        /// WS_MINIMIZEBOX is 131072, WS_MAXIMIZEBOX is 65536 and WS_SYSMENU is 524288.
-        /// </summary>
         private const int WS_CLIPCHILDREN = 0x02000000;
         private const int WS_MINIMIZEBOX = 0x00020000;
         private const int WS_MAXIMIZEBOX = 0x00010000;
@@ -489,11 +485,8 @@ namespace JalvoVio
             {
                 CreateParams cp = base.CreateParams;
                 // The style is assigned outright, so none of the caption or border bits from
-                // base.CreateParams survive and the form draws its own title bar. 33554432 is
-                // WS_CLIPCHILDREN, 131072 is WS_MINIMIZEBOX, 65536 is WS_MAXIMIZEBOX and 524288
-                // is WS_SYSMENU.
-                cp.Style = 33554432 | 131072 | 65536 | 524288;
-                //WS_NDCLPSHLDRN,WS_MNMZBX,WS_SYSMN,WS_MXMZBX
+                // base.CreateParams survive and the form draws its own title bar.
+                cp.Style = WS_CLIPCHILDREN | WS_MINIMIZEBOX | WS_MAXIMIZEBOX | WS_SYSMENU;
                 cp.ClassStyle = CS_DBLCLKS;//双击事件     
                 return cp;
             }
