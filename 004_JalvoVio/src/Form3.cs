@@ -42,7 +42,7 @@ namespace JalvoVio
         /// Holds the name of the selected navigation label. "label9" matches none of the handlers,
         /// so no label stays highlighted until one is clicked.
         /// </summary>
-        private string str = "label9";
+        private string selectedLabel = "label9";
         ComponentResourceManager resources;
         public Loading loading = null;
 
@@ -1054,9 +1054,9 @@ namespace JalvoVio
         {
             try
             {
-                // str names the selected label. The MouseLeave handlers keep the highlight on
+                // selectedLabel names the selected label. The MouseLeave handlers keep the highlight on
                 // whichever label matches it.
-                str = "label12";
+                selectedLabel = "label12";
                 LableImgSetNull();
                 btContacts_Click(sender, e);
                 label12_MouseEnter(sender, e);
@@ -1073,7 +1073,7 @@ namespace JalvoVio
         {
             try
             {
-                str = "label14";
+                selectedLabel = "label14";
                 LableImgSetNull();
                 btTaskList_Click(sender, e);
                 label14_MouseEnter(sender, e);
@@ -1090,7 +1090,7 @@ namespace JalvoVio
         {
             try
             {
-                str = "label15";
+                selectedLabel = "label15";
                 LableImgSetNull();
                 btIssuedRecord_Click(sender, e);
                 label15_MouseEnter(sender, e);
@@ -1107,7 +1107,7 @@ namespace JalvoVio
         {
             try
             {
-                str = "label16";
+                selectedLabel = "label16";
                 LableImgSetNull();
                 btWaitRecord_Click(sender, e);
                 label16_MouseEnter(sender, e);
@@ -1125,7 +1125,7 @@ namespace JalvoVio
         {
             try
             {
-                str = "label17";
+                selectedLabel = "label17";
                 LableImgSetNull();
                 btReceivedRecord_Click(sender, e);
                 label17_MouseEnter(sender, e);
@@ -1147,7 +1147,7 @@ namespace JalvoVio
                 // and would otherwise be cleared too.
                 LableImgSetNull();
                 label18.Image = Resources.picture_3;
-                str = "label18";
+                selectedLabel = "label18";
                 try
                 {
                     VoiceConfigureTemplate v = new VoiceConfigureTemplate();
@@ -1177,7 +1177,7 @@ namespace JalvoVio
         {
             try
             {
-                str = "label20";
+                selectedLabel = "label20";
                 LableImgSetNull();
                 btOperationLog_Click(sender, e);
                 label20_MouseEnter(sender, e);
@@ -1317,47 +1317,47 @@ namespace JalvoVio
         private void label12_MouseLeave(object sender, EventArgs e)
         {
             // The hover highlight is removed on leave unless this label is the selected one in
-            // str.
-            if (str != "label12")
+            // selectedLabel.
+            if (selectedLabel != "label12")
                 label12.Image = null;
         }
 
         private void label13_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label13")
+            if (selectedLabel != "label13")
                 label13.Image = null;
         }
         private void label14_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label14")
+            if (selectedLabel != "label14")
                 label14.Image = null;
         }
 
         private void label15_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label15")
+            if (selectedLabel != "label15")
                 label15.Image = null;
         }
 
         private void label16_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label16")
+            if (selectedLabel != "label16")
                 label16.Image = null;
         }
 
         private void label17_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label17")
+            if (selectedLabel != "label17")
                 label17.Image = null;
         }
         private void label18_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label18")
+            if (selectedLabel != "label18")
                 label18.Image = null;
         }
         private void label20_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label20")
+            if (selectedLabel != "label20")
                 label20.Image = null;
         }
 
@@ -1851,19 +1851,19 @@ namespace JalvoVio
 
         private void label23_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label23")
+            if (selectedLabel != "label23")
                 lblSendUrlSMS.Image = null;
         }
 
         private void label23_MouseClick(object sender, MouseEventArgs e)
         {
             // Both Click and MouseClick are wired on lblSendUrlSMS. WinForms raises Click first,
-            // so the str set here is the value that remains.
+            // so the selectedLabel set here is the value that remains.
             try
             {
                 LableImgSetNull();
                 lblSendUrlSMS.Image = Resources.picture_3;
-                str = "label23";
+                selectedLabel = "label23";
                 label23_MouseEnter(sender, e);
             }
             catch (Exception ex)
@@ -1878,7 +1878,7 @@ namespace JalvoVio
         }
         private void label22_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label22")
+            if (selectedLabel != "label22")
                 lblSendVoice.Image = null;
         }
         //文字语音群发
@@ -1888,7 +1888,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 lblSendVoice.Image = Resources.picture_3;
-                str = "label22";
+                selectedLabel = "label22";
                 label22_MouseEnter(sender, e);
             }
             catch (Exception ex)
@@ -1903,7 +1903,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 lblConfigSendVoice.Image = Resources.picture_3;
-                str = "label7";
+                selectedLabel = "label7";
                 label7_MouseEnter(sender, e);
             }
             catch (Exception ex)
@@ -1919,7 +1919,7 @@ namespace JalvoVio
 
         private void label7_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label7")
+            if (selectedLabel != "label7")
                 lblConfigSendVoice.Image = null;
         }
         //常用短语
@@ -1929,7 +1929,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 label29.Image = Resources.picture_3;
-                str = "label29";
+                selectedLabel = "label29";
                 label29_MouseEnter(sender, e);
                 try
                 {
@@ -1963,7 +1963,7 @@ namespace JalvoVio
 
         private void label29_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label29")
+            if (selectedLabel != "label29")
                 label29.Image = null;
         }
         //定时发送
@@ -1973,7 +1973,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 label19.Image = Resources.picture_3;
-                str = "label19";
+                selectedLabel = "label19";
                 label19_MouseEnter(sender, e);
                 try
                 {
@@ -2006,7 +2006,7 @@ namespace JalvoVio
 
         private void label19_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "label19")
+            if (selectedLabel != "label19")
                 label19.Image = null;
         }
         //备份恢复
@@ -2014,7 +2014,7 @@ namespace JalvoVio
         {
             try
             {
-                str = "label34";
+                selectedLabel = "label34";
                 LableImgSetNull();
                 DataBackupRecovery d = new DataBackupRecovery();
                 d.TopLevel = false;
@@ -2037,7 +2037,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 lblSendVoice.Image = Properties.Resources.picture_3;
-                str = "lblSendVoice";
+                selectedLabel = "lblSendVoice";
                 sendVoice.TopLevel = false;
                 sendVoice.loadData = new SendTTS.LoadDataDelegate(LoadData);
                 sendVoice.Dock = DockStyle.Fill;
@@ -2061,7 +2061,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 lblConfigSendVoice.Image = Properties.Resources.picture_3;
-                str = "lblConfigSendVoice";
+                selectedLabel = "lblConfigSendVoice";
 
                 VoiceConfigSend sendTTS = new VoiceConfigSend();
                 sendTTS.updateProgressEvent += new MyDelegate.UpdateProgressHandler(InitialProgress);
@@ -2087,7 +2087,7 @@ namespace JalvoVio
 
         private void lblSendVoice_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "lblSendVoice")
+            if (selectedLabel != "lblSendVoice")
                 lblSendVoice.Image = null;
         }
         private void lblConfigSendVoice_MouseEnter(object sender, EventArgs e)
@@ -2101,7 +2101,7 @@ namespace JalvoVio
 
         private void lblVoiceList_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "lblVoiceSendList")
+            if (selectedLabel != "lblVoiceSendList")
                 lblVoiceSendList.Image = null;
         }
         private void lblVoiceDayStats_MouseEnter(object sender, EventArgs e)
@@ -2111,12 +2111,12 @@ namespace JalvoVio
 
         private void lblVoiceDayStats_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "lblVoiceDayStats")
+            if (selectedLabel != "lblVoiceDayStats")
                 lblVoiceDayStats.Image = null;
         }
         private void lblConfigSendVoice_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "lblConfigSendVoice")
+            if (selectedLabel != "lblConfigSendVoice")
                 lblConfigSendVoice.Image = null;
         }
 
@@ -2176,7 +2176,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 lblSendUrlSMS.Image = Properties.Resources.picture_3;
-                str = "lblConfigSendVoice";
+                selectedLabel = "lblConfigSendVoice";
 
                 SendUrlSMS sms = new SendUrlSMS();
                 sms.updateProgressEvent += new MyDelegate.UpdateProgressHandler(InitialProgress);
@@ -2214,7 +2214,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 lbTape.Image = Properties.Resources.picture_3;
-                str = "lbTape";
+                selectedLabel = "lbTape";
 
                 SendTape sendVoice = new SendTape();
                 sendVoice.UpdateUserBalanceEvent += new MyDelegate.UpdateProgressHandler(UpdateRecord);
@@ -2242,7 +2242,7 @@ namespace JalvoVio
 
         private void lbTape_MouseLeave(object sender, EventArgs e)
         {
-            if (str != "lbTape")
+            if (selectedLabel != "lbTape")
                 lbTape.Image = null;
         }
 
@@ -2252,7 +2252,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 lblVoiceSendList.Image = Properties.Resources.picture_3;
-                str = "lblVoiceSendList";
+                selectedLabel = "lblVoiceSendList";
                 // web is one InWeb instance shared by both voice record pages. Navigate switches
                 // its content before it is shown again.
                 web.Navigate(Tools.GetVoiceDayStatsUrl("Voice", "list"), "语音记录");
@@ -2277,7 +2277,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 lblVoiceDayStats.Image = Properties.Resources.picture_3;
-                str = "lblVoiceDayStats";
+                selectedLabel = "lblVoiceDayStats";
 
                 web.Navigate(Tools.GetVoiceDayStatsUrl("VoiceStatis", "list"), "语音记录日统计");
                 web.TopLevel = false;
@@ -2328,7 +2328,7 @@ namespace JalvoVio
             {
                 LableImgSetNull();
                 lbTape.Image = Properties.Resources.picture_3;
-                str = "lbTape";
+                selectedLabel = "lbTape";
 
                 SendTape sendVoice = new SendTape();
                 sendVoice.UpdateUserBalanceEvent += new MyDelegate.UpdateProgressHandler(UpdateRecord);
