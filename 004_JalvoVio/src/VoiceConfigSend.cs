@@ -1285,7 +1285,7 @@ namespace JalvoVio
                     tbInsertSet.Enabled = true;
                 }
                 send.ShowDialog();
-                if (!send.b) btImportFile.Enabled = false;
+                if (!send.Queued) btImportFile.Enabled = false;
             }
             catch (Exception exception1)
             {

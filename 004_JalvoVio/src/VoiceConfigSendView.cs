@@ -20,7 +20,7 @@ namespace JalvoVio
         /// <summary>
         /// 已加入待发队列
         /// </summary>
-        public bool b;
+        public bool Queued;
 
         private readonly List<string> _contents;
         private readonly List<string> _phones;
@@ -83,7 +83,7 @@ namespace JalvoVio
                 MessageBox.Show("提交失败!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            b = true;
+            Queued = true;
             if (updateProgressEvent != null)
             {
                 updateProgressEvent(bll.GetSendTmpCount());

@@ -50,7 +50,7 @@ namespace JalvoVio.Tests
             Assert.Equal(2, Get<DataGridView>(view, "dgvData").Rows.Count);
             Call(view, "btnSend_Click");
 
-            Assert.True(view.b);
+            Assert.True(view.Queued);
             Assert.Equal(2, pending);
             Assert.Equal(2, charged);
             List<SendTmpModel> queued = new SendTmpBLL().GetTop(10);
@@ -114,7 +114,7 @@ namespace JalvoVio.Tests
             view.Show();
             Call(view, "btnCancel_Click");
 
-            Assert.False(view.b);
+            Assert.False(view.Queued);
             Assert.Equal(0, new SendTmpBLL().GetSendTmpCount());
         }
 
