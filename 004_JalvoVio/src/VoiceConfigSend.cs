@@ -436,10 +436,10 @@ namespace JalvoVio
                     d.BeginInvoke(new AsyncCallback(GetExcelCallBack), d);
                 }
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
                 // Import errors are only logged and are not shown to the user.
-                new LoginCheck().WriteLog(exception1.Message);
+                new LoginCheck().WriteLog(ex.Message);
             }
         }
         //获取excel的Sheet
@@ -1287,7 +1287,7 @@ namespace JalvoVio
                 send.ShowDialog();
                 if (!send.Queued) btImportFile.Enabled = false;
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
                 // Any preview error is shown as a message box, with the page unlocked again.
                 if (this.loadData != null)
@@ -1301,7 +1301,7 @@ namespace JalvoVio
                     btInsertSignName.Enabled = true;
                     tbInsertSet.Enabled = true;
                 }
-                MessageBox.Show(exception1.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
