@@ -31,11 +31,11 @@ namespace JalvoVio
 
         private Label label1;
         private Label label2;
-        private Label laebl30;
-        private Label laebl40;
+        private Label label30;
+        private Label label40;
         private Label label5;
         private Label label6;
-        private Label laebl70;
+        private Label label70;
         private Label lblName;
         private Label lblSex;
         private Label lblBirthdy;
@@ -161,11 +161,11 @@ namespace JalvoVio
             ComponentResourceManager resources = new ComponentResourceManager(typeof(AddressDetail));
             this.label1 = new Label();
             this.label2 = new Label();
-            this.laebl30 = new Label();
-            this.laebl40 = new Label();
+            this.label30 = new Label();
+            this.label40 = new Label();
             this.label5 = new Label();
             this.label6 = new Label();
-            this.laebl70 = new Label();
+            this.label70 = new Label();
             this.lblName = new Label();
             this.lblSex = new Label();
             this.lblBirthdy = new Label();
@@ -219,27 +219,27 @@ namespace JalvoVio
             this.label2.TabIndex = 1;
             this.label2.Text = "性别:";
             // 
-            // laebl30
+            // label30
             // 
-            this.laebl30.AutoSize = true;
-            this.laebl30.BackColor = Color.Transparent;
-            this.laebl30.Font = new Font("SimSun", 9F);
-            this.laebl30.Location = new Point(87, 155);
-            this.laebl30.Name = "laebl30";
-            this.laebl30.Size = new Size(35, 12);
-            this.laebl30.TabIndex = 2;
-            this.laebl30.Text = "生日:";
+            this.label30.AutoSize = true;
+            this.label30.BackColor = Color.Transparent;
+            this.label30.Font = new Font("SimSun", 9F);
+            this.label30.Location = new Point(87, 155);
+            this.label30.Name = "label30";
+            this.label30.Size = new Size(35, 12);
+            this.label30.TabIndex = 2;
+            this.label30.Text = "生日:";
             // 
-            // laebl40
+            // label40
             // 
-            this.laebl40.AutoSize = true;
-            this.laebl40.BackColor = Color.Transparent;
-            this.laebl40.Font = new Font("SimSun", 9F);
-            this.laebl40.Location = new Point(63, 195);
-            this.laebl40.Name = "laebl40";
-            this.laebl40.Size = new Size(59, 12);
-            this.laebl40.TabIndex = 3;
-            this.laebl40.Text = "手机号码:";
+            this.label40.AutoSize = true;
+            this.label40.BackColor = Color.Transparent;
+            this.label40.Font = new Font("SimSun", 9F);
+            this.label40.Location = new Point(63, 195);
+            this.label40.Name = "label40";
+            this.label40.Size = new Size(59, 12);
+            this.label40.TabIndex = 3;
+            this.label40.Text = "手机号码:";
             // 
             // label5
             // 
@@ -263,16 +263,16 @@ namespace JalvoVio
             this.label6.TabIndex = 5;
             this.label6.Text = "Email:";
             // 
-            // laebl70
+            // label70
             // 
-            this.laebl70.AutoSize = true;
-            this.laebl70.BackColor = Color.Transparent;
-            this.laebl70.Font = new Font("SimSun", 9F);
-            this.laebl70.Location = new Point(87, 309);
-            this.laebl70.Name = "laebl70";
-            this.laebl70.Size = new Size(35, 12);
-            this.laebl70.TabIndex = 6;
-            this.laebl70.Text = "备注:";
+            this.label70.AutoSize = true;
+            this.label70.BackColor = Color.Transparent;
+            this.label70.Font = new Font("SimSun", 9F);
+            this.label70.Location = new Point(87, 309);
+            this.label70.Name = "label70";
+            this.label70.Size = new Size(35, 12);
+            this.label70.TabIndex = 6;
+            this.label70.Text = "备注:";
             // 
             // lblName
             // 
@@ -403,16 +403,16 @@ namespace JalvoVio
             this.Controls.Add(this.lblGroupName);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.btnDel);
-            this.Controls.Add(this.laebl70);
+            this.Controls.Add(this.label70);
             this.Controls.Add(this.btnClose);
             this.Controls.Add(this.lblEmail);
             this.Controls.Add(this.label6);
             this.Controls.Add(this.lblCompany);
             this.Controls.Add(this.label5);
             this.Controls.Add(this.lblMobile);
-            this.Controls.Add(this.laebl40);
+            this.Controls.Add(this.label40);
             this.Controls.Add(this.lblBirthdy);
-            this.Controls.Add(this.laebl30);
+            this.Controls.Add(this.label30);
             this.Controls.Add(this.lblSex);
             this.Controls.Add(this.lblName);
             this.Controls.Add(this.label2);
@@ -427,16 +427,16 @@ namespace JalvoVio
             this.Controls.SetChildIndex(this.label2, 0);
             this.Controls.SetChildIndex(this.lblName, 0);
             this.Controls.SetChildIndex(this.lblSex, 0);
-            this.Controls.SetChildIndex(this.laebl30, 0);
+            this.Controls.SetChildIndex(this.label30, 0);
             this.Controls.SetChildIndex(this.lblBirthdy, 0);
-            this.Controls.SetChildIndex(this.laebl40, 0);
+            this.Controls.SetChildIndex(this.label40, 0);
             this.Controls.SetChildIndex(this.lblMobile, 0);
             this.Controls.SetChildIndex(this.label5, 0);
             this.Controls.SetChildIndex(this.lblCompany, 0);
             this.Controls.SetChildIndex(this.label6, 0);
             this.Controls.SetChildIndex(this.lblEmail, 0);
             this.Controls.SetChildIndex(this.btnClose, 0);
-            this.Controls.SetChildIndex(this.laebl70, 0);
+            this.Controls.SetChildIndex(this.label70, 0);
             this.Controls.SetChildIndex(this.btnDel, 0);
             this.Controls.SetChildIndex(this.label3, 0);
             this.Controls.SetChildIndex(this.lblGroupName, 0);
