@@ -27,7 +27,7 @@ namespace JalvoVio
 
         private static WavInfo GetWavInfo(string strpath)
         {
-            WavInfo wMP3InformationStruct=new WavInfo();
+            WavInfo wavInfo=new WavInfo();
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(strpath);
 
             FileStream fs = fileInfo.OpenRead();
@@ -44,41 +44,41 @@ namespace JalvoVio
                 {
 
 
-                    wMP3InformationStruct.groupid = Encoding.Default.GetString(db, 0, 4);
+                    wavInfo.groupid = Encoding.Default.GetString(db, 0, 4);
                     //文件总长度
-                    wMP3InformationStruct.filesize = System.BitConverter.ToInt32(db, 4);
+                    wavInfo.filesize = System.BitConverter.ToInt32(db, 4);
                     //数据格式：
-                    wMP3InformationStruct.rifftype = Encoding.Default.GetString(db, 8, 4);
+                    wavInfo.rifftype = Encoding.Default.GetString(db, 8, 4);
 
-                    wMP3InformationStruct.chunkid = Encoding.Default.GetString(db, 12, 4);
-                    wMP3InformationStruct.chunksize = System.BitConverter.ToInt32(db, 16);
-                    wMP3InformationStruct.wformattag = System.BitConverter.ToInt16(db, 20);
+                    wavInfo.chunkid = Encoding.Default.GetString(db, 12, 4);
+                    wavInfo.chunksize = System.BitConverter.ToInt32(db, 16);
+                    wavInfo.wformattag = System.BitConverter.ToInt16(db, 20);
                     //双通道1
-                    wMP3InformationStruct.wchannels = System.BitConverter.ToUInt16(db, 22);
+                    wavInfo.wchannels = System.BitConverter.ToUInt16(db, 22);
                     //采样率44100
-                    wMP3InformationStruct.dwsamplespersec = System.BitConverter.ToUInt32(db, 24);
+                    wavInfo.dwsamplespersec = System.BitConverter.ToUInt32(db, 24);
                     //传输速率176400
-                    wMP3InformationStruct.dwavgbytespersec = System.BitConverter.ToUInt32(db, 28);
+                    wavInfo.dwavgbytespersec = System.BitConverter.ToUInt32(db, 28);
 
-                    wMP3InformationStruct.wblockalign = System.BitConverter.ToUInt16(db, 32);
+                    wavInfo.wblockalign = System.BitConverter.ToUInt16(db, 32);
                     //采样精度
-                    wMP3InformationStruct.wbitspersample = System.BitConverter.ToUInt16(db, 34);
+                    wavInfo.wbitspersample = System.BitConverter.ToUInt16(db, 34);
                     // The data chunk follows the fmt chunk, after any other chunks (such as LIST);
                     // its header holds the id and the length in bytes, little-endian.
-                    fs.Seek(20 + wMP3InformationStruct.chunksize, SeekOrigin.Begin);
+                    fs.Seek(20 + wavInfo.chunksize, SeekOrigin.Begin);
                     while (fs.Read(db, 36, 8) == 8 && Encoding.Default.GetString(db, 36, 4) != "data")
                     {
                         // A chunk of odd length is followed by one pad byte.
                         uint skipped = System.BitConverter.ToUInt32(db, 40);
                         fs.Seek(skipped + (skipped & 1), SeekOrigin.Current);
                     }
-                    wMP3InformationStruct.datachunkid = Encoding.Default.GetString(db, 36, 4);
-                    wMP3InformationStruct.datasize = System.BitConverter.ToInt32(db, 40);
+                    wavInfo.datachunkid = Encoding.Default.GetString(db, 36, 4);
+                    wavInfo.datasize = System.BitConverter.ToInt32(db, 40);
                 }
           }
             // Close runs only if no exception occurs between opening and here.
             fs.Close();
-            return (WavInfo)wMP3InformationStruct;
+            return wavInfo;
         }
         /// <summary>
         /// 计算音频的大小 单位是秒
@@ -89,12 +89,12 @@ namespace JalvoVio
         {
             try
             {
-                WavInfo wMP3InformationStruct = GetWavInfo(strpath);
+                WavInfo wavInfo = GetWavInfo(strpath);
 
                 // Decimal division keeps the fraction: 176400 bytes per second and 441000 data
                 // bytes give 2.5. When the header check fails, dwavgbytespersec stays 0 and the
                 // division throws, so the catch below returns 0.
-                return (double)((decimal)wMP3InformationStruct.datasize / wMP3InformationStruct.dwavgbytespersec);
+                return (double)((decimal)wavInfo.datasize / wavInfo.dwavgbytespersec);
             }
             catch
             {
