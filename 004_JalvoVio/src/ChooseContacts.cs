@@ -502,7 +502,7 @@ namespace JalvoVio
                 }
                 catch (Exception ex)
                 {
-                    System.Console.WriteLine("aaaaaaaaaaaaaaaaaaa" + ex.Message);
+                    System.Console.WriteLine("ChooseContacts.tvGroup_NodeMouseClick()=>Exception:" + ex.Message);
                 }
             }
             catch (Exception ex)
