@@ -354,7 +354,7 @@ namespace JalvoVio
                         {
                             text = "待发短信:统计中...";
                         }
-                        Console.WriteLine("更新进度条,n=" + n + "_smsc_smscount" + _smscount);
+                        Console.WriteLine("更新进度条,n=" + n + ",_smscount=" + _smscount);
 
                         Font font = new Font("微软雅黑", 10, FontStyle.Regular);
                         PointF pf = new PointF(5, progressBarsms.Height / 2 - 10);
@@ -602,7 +602,7 @@ namespace JalvoVio
             {
                 List<AddressBookModel> list = new List<AddressBookModel>();
                 GetContactsDelegate dele = ir.AsyncState as GetContactsDelegate;
-                list = (List<AddressBookModel>)dele.EndInvoke(ir);
+                list = dele.EndInvoke(ir);
                 remindBirthday(list);
             }
         }
