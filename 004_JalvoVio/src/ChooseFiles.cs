@@ -9,7 +9,7 @@ using bll;
 namespace JalvoVio
 {
     /// <summary>
-    /// Picker whose behaviour depends on the mode string s. "folder" and "save" return a directory.
+    /// Picker whose behaviour depends on the mode string. "folder" and "save" return a directory.
     /// A comma list such as "xls,txt" lists those file types. A single "mp3" or "mdb" lists that
     /// type. The result goes to FileName and to model.GlobalModel.
     /// </summary>
@@ -18,7 +18,7 @@ namespace JalvoVio
         private System.Windows.Forms.TreeView treeView1;
         private System.Windows.Forms.ImageList imageList1;
         private ButtonEx btSubmit;
-        private string dv;
+        private string fileName;
         /// <summary>
         /// 清理所有正在使用的资源。
         /// </summary>
@@ -103,7 +103,7 @@ namespace JalvoVio
         }
 
         private System.ComponentModel.IContainer components = null;
-        private string s = "";
+        private string mode = "";
 
         public ChooseFiles()
         {
@@ -115,9 +115,9 @@ namespace JalvoVio
         /// List items are compared without trimming, so in "xls, txt" the second item matches
         /// nothing.
         /// </summary>
-        public ChooseFiles(string s)
+        public ChooseFiles(string mode)
         {
-            this.s = s;
+            this.mode = mode;
             InitializeComponent();
         }
 
@@ -126,8 +126,8 @@ namespace JalvoVio
 
         public string FileName
         {
-            get { return dv; }
-            set { dv = value; }
+            get { return fileName; }
+            set { fileName = value; }
         }
 
         private void ChooseFiles_Load(object sender, EventArgs e)
@@ -237,9 +237,9 @@ namespace JalvoVio
                                         e.Node.Nodes.Add(item, item.Remove(0, item.LastIndexOf("\\") + 1), 1);
                                     }
                                 }
-                                if (s.Contains(","))
+                                if (mode.Contains(","))
                                 {
-                                    string[] strs = s.Split(',');
+                                    string[] strs = mode.Split(',');
                                     for (int i = 0; i < strs.Length; i++)
                                     {
                                         if (strs[i].ToLower() == "xls")
@@ -270,14 +270,14 @@ namespace JalvoVio
                                 }
                                 else
                                 {
-                                    if (s.ToLower() == "mp3")
+                                    if (mode.ToLower() == "mp3")
                                     {
                                         foreach (string item in Directory.GetFiles(e.Node.Name, "*.mp3"))
                                         {
                                             e.Node.Nodes.Add(item, Path.GetFileName(item), 5);
                                         }
                                     }
-                                    else if (s.ToLower() == "mdb")
+                                    else if (mode.ToLower() == "mdb")
                                     {
                                         foreach (string item in Directory.GetFiles(e.Node.Name, "*.mdb"))
                                         {
@@ -316,7 +316,7 @@ namespace JalvoVio
             }
             // "folder" and "save" are matched case-sensitively, unlike the lower-cased file type
             // names.
-            if (s == "folder")
+            if (mode == "folder")
             {
                 string strName = treeView1.SelectedNode.Name;
                 if (System.IO.Directory.Exists(strName))
@@ -334,7 +334,7 @@ namespace JalvoVio
 
 
             }
-            else if (s == "save")
+            else if (mode == "save")
             {
                 string strName = treeView1.SelectedNode.Name;
                 if (System.IO.Directory.Exists(strName))
