@@ -225,7 +225,7 @@ namespace JalvoVio
                                     // Any folder under a parent such as "D:\\logs.txt\\" is left
                                     // out.
                                     if (!item.ToLower().Contains(".txt") &&
-                                        !item.ToLower().Contains(".cvs") &&
+                                        !item.ToLower().Contains(".csv") &&
                                         !item.ToLower().Contains(".xls") &&
                                         !item.ToLower().Contains(".xlsx") &&
                                         !item.ToLower().Contains(".mdb") &&
@@ -258,10 +258,10 @@ namespace JalvoVio
                                                 e.Node.Nodes.Add(item, Path.GetFileName(item), 3);
                                             }
                                         }
-                                        else if (strs[i].ToLower() == "cvs")
+                                        else if (strs[i].ToLower() == "csv")
                                         {
-                                            // "cvs" files share image 3 with text files.
-                                            foreach (string item in Directory.GetFiles(e.Node.Name, "*.cvs"))
+                                            // "csv" files share image 3 with text files.
+                                            foreach (string item in Directory.GetFiles(e.Node.Name, "*.csv"))
                                             {
                                                 e.Node.Nodes.Add(item, Path.GetFileName(item), 3);
                                             }
@@ -355,7 +355,7 @@ namespace JalvoVio
                 // This is a substring test, so a folder named like "a.txt" passes it. File.Exists
                 // below then rejects it.
                 if (!strName.ToLower().Contains(".txt") &&
-                            !strName.ToLower().Contains(".cvs") &&
+                            !strName.ToLower().Contains(".csv") &&
                             !strName.ToLower().Contains(".xls") &&
                             !strName.ToLower().Contains(".xlsx") &&
                             !strName.ToLower().Contains(".mdb") &&
