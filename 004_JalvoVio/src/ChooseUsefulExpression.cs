@@ -12,7 +12,7 @@ namespace JalvoVio
     {
         private IContainer components = null;
         private PhraseBLL bll = null;
-        private int Exi = 0;
+        private int ungroupedNodeAdded = 0;
         private List<PhraseGroupModel> groupList;
         private delegate List<PhraseGroupModel> GetAllGroupDelegate();
 
@@ -79,11 +79,12 @@ namespace JalvoVio
             }
             else
             {
-                // Exi makes the "未分组" branch get added only once, ahead of the first real group.
-                if (Exi == 0)
+                // ungroupedNodeAdded makes the "未分组" branch get added only once, ahead of the first
+                // real group.
+                if (ungroupedNodeAdded == 0)
                 {
                     tvGroup.Nodes["AllGroups"].Nodes.Add("0", "未分组");
-                    Exi = 1;
+                    ungroupedNodeAdded = 1;
                 }
                 tvGroup.Nodes["AllGroups"].Nodes.Add(str[0], str[1]);
                 tvGroup.ExpandAll();

@@ -17,7 +17,7 @@ namespace JalvoVio
     {
         private IContainer components = null;
 
-        private int Exi = 0;
+        private int ungroupedNodeAdded = 0;
         private string oldGrouptxt = "";
 
         public System.Windows.Forms.DataGridView dgvData;
@@ -459,11 +459,11 @@ namespace JalvoVio
                 try
                 {
                     // The "未分组" node with key "0" is added once, ahead of the first real group.
-                    // Exi stays 1 for the form's life.
-                    if (Exi == 0)
+                    // ungroupedNodeAdded stays 1 for the form's life.
+                    if (ungroupedNodeAdded == 0)
                     {
                         tvGroup.Nodes["AllGroups"].Nodes.Add("0", "未分组");
-                        Exi = 1;
+                        ungroupedNodeAdded = 1;
                     }
                     // str[0] is the group id, used as the node key; str[1] is its name. If str[0]
                     // is not an integer, the node is already added but the parse throws and
