@@ -68,7 +68,7 @@ namespace JalvoVio
         //是否已删除数据
         bool isdel = false;
         //取消的记录数
-        int x = 0;
+        int cancelledCount = 0;
 
         #region ---窗体控件---
         private Label label2;
@@ -1046,13 +1046,14 @@ namespace JalvoVio
         /// <summary>
         /// Runs on a thread-pool thread; the grid is read and the rows cancelled on the UI thread,
         /// so the grid cannot change while it is read. Only rows whose checkbox cell is true are
-        /// cancelled. x counts every checked row whether or not DeleteWaitRecord
+        /// cancelled. cancelledCount counts every checked row whether or not DeleteWaitRecord
         /// reports success, and that count drives the message, the log text and the balance update.
         /// </summary>
         private void CancelRecords()
         {
-            // Reset for each batch, because the callback reads x after this method returns.
-            x = 0;
+            // Reset for each batch, because the callback reads cancelledCount after this method
+            // returns.
+            cancelledCount = 0;
             int id;
             LoginCheck lc = new LoginCheck();
             this.Invoke(new Action(() =>
@@ -1063,7 +1064,7 @@ namespace JalvoVio
                     {
                         id = Convert.ToInt32(LogContext.Rows[i].Cells["ID"].Value);
                         lc.DeleteWaitRecord(id);
-                        x++;
+                        cancelledCount++;
                     }
                 }
             }));
@@ -1080,10 +1081,10 @@ namespace JalvoVio
                 DeleteCancelRecords();
                 if (loadData != null) loadData(false);
                 // Nothing is reported or refunded when no row was checked.
-                if (x != 0)
+                if (cancelledCount != 0)
                 {
-                    MessageBox.Show("成功批量取消" + x + "条待发记录！", "提示", MessageBoxButtons.OK);
-                    UpdateUserBalanceEvent(-x);
+                    MessageBox.Show("成功批量取消" + cancelledCount + "条待发记录！", "提示", MessageBoxButtons.OK);
+                    UpdateUserBalanceEvent(-cancelledCount);
                 }
             }
         }
@@ -1104,7 +1105,7 @@ namespace JalvoVio
                 // the progress total first.
                 isdel = true;
                 UpdateLogContext();
-                lc.InsertOperateLog(DateTime.Now, "批量取消" + x + "条待发短信");
+                lc.InsertOperateLog(DateTime.Now, "批量取消" + cancelledCount + "条待发短信");
 
                 cbPage.Items.Clear();
                 for (int i = 1; i <= modelPage.PageCount; i++)
