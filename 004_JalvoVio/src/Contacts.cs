@@ -76,7 +76,7 @@ namespace JalvoVio
         private int _pageSize = 50;
         private int _pageNum = 1;
         private int _pageCount = 0;
-        public int num = 0;
+        public int recordCount = 0;
         private string oldGrouptxt = "";
 
         public Contacts()
@@ -1234,8 +1234,8 @@ namespace JalvoVio
                     else
                         lblPageNum.Text = dpm.PageNum.ToString();
                     lblPageInfo.Text = string.Format("共{0}条记录", dpm.RecordCount);
-                    // num is the running total that DeleteAddress_Click decrements.
-                    this.num = dpm.RecordCount;
+                    // recordCount is the running total that DeleteAddress_Click decrements.
+                    this.recordCount = dpm.RecordCount;
                     lblPageCount.Text = dpm.PageCount.ToString();
                     if (_pageCount > 0)
                     {
@@ -1527,10 +1527,10 @@ namespace JalvoVio
                                 {
                                     dgvData.Rows.RemoveAt(index[i - 1]);
                                 }
-                                // The count is updated locally without querying again. num must
-                                // hold the total shown in lblPageInfo.
-                                lblPageInfo.Text = string.Format("共{0}条记录", num - index.Count);
-                                num -= index.Count;
+                                // The count is updated locally without querying again. recordCount
+                                // must hold the total shown in lblPageInfo.
+                                lblPageInfo.Text = string.Format("共{0}条记录", recordCount - index.Count);
+                                recordCount -= index.Count;
                                 // When the page empties, only the pager labels are reset. No other
                                 // page is loaded.
                                 if (dgvData.RowCount == 0)
